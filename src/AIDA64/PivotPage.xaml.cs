@@ -334,6 +334,45 @@ namespace AIDA64
             }
         }
 
+        private void UnregisterSensorEvents()
+        {
+            if (this.sensorRuntime.acceleroMeter_RCERegistered && this.sensorRuntime.acceleroMeter != null)
+            {
+                this.sensorRuntime.acceleroMeter_RCERegistered = false;
+                this.sensorRuntime.acceleroMeter.ReadingChanged -= _acceleroMeter_ReadingChanged;
+            }
+            if (this.sensorRuntime.compass_RCERegistered && this.sensorRuntime.compass != null)
+            {
+                this.sensorRuntime.compass_RCERegistered = false;
+                this.sensorRuntime.compass.ReadingChanged -= _compass_ReadingChanged;
+            }
+            if (this.sensorRuntime.gyroMeter_RCERegistered && this.sensorRuntime.gyroMeter != null)
+            {
+                this.sensorRuntime.gyroMeter_RCERegistered = false;
+                this.sensorRuntime.gyroMeter.ReadingChanged -= _gyroMeter_ReadingChanged;
+            }
+            if (this.sensorRuntime.inclinoMeter_RCERegistered && this.sensorRuntime.inclinoMeter != null)
+            {
+                this.sensorRuntime.inclinoMeter_RCERegistered = false;
+                this.sensorRuntime.inclinoMeter.ReadingChanged -= _inclinoMeter_ReadingChanged;
+            }
+            if (this.sensorRuntime.lightSensor_RCERegistered && this.sensorRuntime.lightSensor != null)
+            {
+                this.sensorRuntime.lightSensor_RCERegistered = false;
+                this.sensorRuntime.lightSensor.ReadingChanged -= _lightSensor_ReadingChanged;
+            }
+            if (this.sensorRuntime.magnetoMeter_RCERegistered && this.sensorRuntime.magnetoMeter != null)
+            {
+                this.sensorRuntime.magnetoMeter_RCERegistered = false;
+                this.sensorRuntime.magnetoMeter.ReadingChanged -= _magnetoMeter_ReadingChanged;
+            }
+            if (this.sensorRuntime.orientSensor_RCERegistered && this.sensorRuntime.orientSensor != null)
+            {
+                this.sensorRuntime.orientSensor_RCERegistered = false;
+                this.sensorRuntime.orientSensor.ReadingChanged -= _orientSensor_ReadingChanged;
+            }
+        }
+
         private void Pivot_SelectionChanged(object sender, SelectionChangedEventArgs args)
         {
         }

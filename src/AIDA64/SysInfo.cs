@@ -274,7 +274,7 @@ namespace AIDA64 {
         /// </summary>
         /// <param name="socMdl">SoC Model number</param>
         /// <returns>SoC Model string</returns>
-        private static String decodeSoCModel_Str(Int32 socMdl) {
+        internal static String decodeSoCModel_Str(Int32 socMdl) {
             switch (socMdl) {
                 case 1: return "Intel Atom x5-Z8300";
 
@@ -325,7 +325,7 @@ namespace AIDA64 {
         /// </summary>
         /// <param name="socMdl">SoC Model</param>
         /// <returns>SoC Process</returns>
-        private static Int32 getSoCProcess(Int32 socMdl) {
+        internal static Int32 getSoCProcess(Int32 socMdl) {
             switch (socMdl) {
                 case 1001: // Qualcomm Snapdragon S4 Plus (APQ8060A)
                 case 1002: // Qualcomm Snapdragon S4 Plus (MSM8227)
@@ -378,7 +378,7 @@ namespace AIDA64 {
         /// </summary>
         /// <param name="socMdl">SoC Model</param>
         /// <returns>CPU core architecture</returns>
-        private static String getSoCCoreArch(Int32 socMdl) {
+        internal static String getSoCCoreArch(Int32 socMdl) {
             switch (socMdl) {
                 case 2: // Intel Atom x7-Z8700
                     return "Intel Airmont";

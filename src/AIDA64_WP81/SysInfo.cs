@@ -429,6 +429,8 @@ namespace AIDA64
                     return getDevDBInfo_Funker();
                 case 12:
                     return getDevDBInfo_Highscreen();
+                case 13:
+                    return getDevDBInfo_HP();
                 case 14:
                     return getDevDBInfo_HTC();
                 case 15:

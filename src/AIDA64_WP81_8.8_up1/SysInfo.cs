@@ -57,6 +57,56 @@ namespace AIDA64
         public Int32 CPUClk;
         public Int32 CPUClk2;
         public String CPUCodeName;        
+
+        // name: registry CPU name; proc: x86 process (nm) / ARM clock (MHz); rev: x86 manufacturer (bits 31..28) and CPUID (bits 27..0); armPart: ARM part number
+        public CPUInfo(String name, Int32 proc, Int32 rev, Int32 armPart)
+        {
+            SYSTEM_INFO sysInfo = new SYSTEM_INFO();
+            SysInfo.GetNativeSystemInfo(ref sysInfo);
+
+            isX86 = SysInfo.isX86CPU();
+            isARM = SysInfo.isARMCPU();
+            ARMPart = armPart;
+            LogicalCPUs = (Int32)sysInfo.dwNumberOfProcessors;
+            if (name.Length > 0) CPUModel = name;
+
+            switch (sysInfo.wProcessorArchitecture)
+            {
+                case 0: InstrSet = "x86"; break;
+                case 5: InstrSet = "ARMv7"; break;
+                case 9: InstrSet = "x86, x86-64"; break;
+                case 12: InstrSet = "ARMv8"; break;
+            }
+
+            DevDBInfo devDBInfo = SysInfo.getDevDBInfo();
+            if (devDBInfo != null)
+            {
+                SoCModel = SysInfo.decodeSoCModel_Str(devDBInfo.CPUTyp);
+                ManufProcess = SysInfo.getSoCProcess(devDBInfo.CPUTyp);
+                CoreArch = SysInfo.getSoCCoreArch(devDBInfo.CPUTyp);
+                CPUClk = devDBInfo.CPUClk;
+                CPUClk2 = devDBInfo.CPUClk2;
+            }
+
+            if (isX86)
+            {
+                if (rev != 0)
+                {
+                    CPUManufID = (rev >> 28) & 0xf;
+                    CPUIDRev = rev & 0xfffffff;
+                    CPURev = String.Format("{0:X}h", CPUIDRev);
+                    CPUCodeName = SysInfo.getx86CPUCodeName(CPUManufID, CPUIDRev);
+                    if (CoreArch == null) CoreArch = SysInfo.getx86CPUCoreArch(CPUManufID, CPUIDRev);
+                    if (ManufProcess == 0) ManufProcess = SysInfo.getx86CPUProcess(CPUManufID, CPUIDRev);
+                }
+                if (ManufProcess == 0) ManufProcess = proc;
+            }
+            else
+            {
+                if (CoreArch == null) CoreArch = SysInfo.decodeARMPart(armPart);
+                if (CPUClk == 0) CPUClk = proc;
+            }
+        }
     }
 
     

@@ -10,32 +10,32 @@ namespace AIDA64
     /// </summary>
     partial class SysInfo
     {
-        private static async Task<string> debugDump_EnumWinDevices_Display()
+        internal static async Task<string> debugDump_EnumWinDevices_Display()
         {
             return await debugDump_EnumWinDevices_Various("{5B45201D-F2F2-4F3B-85BB-30FF1F953599}", "Display");
         }
 
-        private static async Task<string> debugDump_EnumWinDevices_DDA()
+        internal static async Task<string> debugDump_EnumWinDevices_DDA()
         {
             return await debugDump_EnumWinDevices_Various("{1CA05180-A699-450A-9A0C-DE4FBE3DDD89}", "DDA");
         }
 
-        private static async Task<string> debugDump_EnumWinDevices_Monitor()
+        internal static async Task<string> debugDump_EnumWinDevices_Monitor()
         {
             return await debugDump_EnumWinDevices_Various("{E6F07B5F-EE97-4A90-B076-33F57BF4EAA7}", "Monitor");
         }
 
-        private static async Task<string> debugDump_EnumWinDevices_Net()
+        internal static async Task<string> debugDump_EnumWinDevices_Net()
         {
             return await debugDump_EnumWinDevices_Various("{CAC88484-7515-4C03-82E6-71A87ABAC361}", "Net");
         }
 
-        private static async Task<string> debugDump_EnumWinDevices_Modem()
+        internal static async Task<string> debugDump_EnumWinDevices_Modem()
         {
             return await debugDump_EnumWinDevices_Various("{2C7089AA-2E0E-11D1-B114-00C04FC2AAE4}", "Modem");
         }
 
-        private static async Task<string> debugDump_EnumWinDevices_Disk()
+        internal static async Task<string> debugDump_EnumWinDevices_Disk()
         {
             return await debugDump_EnumWinDevices_Various(GUID_DEVINTERFACE_DISK, "Disk");
         }
@@ -45,42 +45,42 @@ namespace AIDA64
             return await debugDump_EnumWinDevices_Various("{53F5630D-B6BF-11D0-94F2-00A0C91EFB8B}", "Volume");
         }
 
-        private static async Task<string> debugDump_EnumWinDevices_HID()
+        internal static async Task<string> debugDump_EnumWinDevices_HID()
         {
             return await debugDump_EnumWinDevices_Various("{4D1E55B2-F16F-11CF-88CB-001111000030}", "HID");
         }
 
-        private static async Task<string> debugDump_EnumWinDevices_Keyboard()
+        internal static async Task<string> debugDump_EnumWinDevices_Keyboard()
         {
             return await debugDump_EnumWinDevices_Various("{884B96C3-56EF-11D1-BC8C-00A0C91405DD}", "Keyboard");
         }
 
-        private static async Task<string> debugDump_EnumWinDevices_Mouse()
+        internal static async Task<string> debugDump_EnumWinDevices_Mouse()
         {
             return await debugDump_EnumWinDevices_Various("{378DE44C-56EF-11D1-BC8C-00A0C91405DD}", "Mouse");
         }
 
-        private static async Task<string> debugDump_EnumWinDevices_USBCtrl()
+        internal static async Task<string> debugDump_EnumWinDevices_USBCtrl()
         {
             return await debugDump_EnumWinDevices_Various("{3ABF6F2D-71C4-462A-8A92-1E6861E6AF27}", "USBCtrl");
         }
 
-        private static async Task<string> debugDump_EnumWinDevices_USBDev()
+        internal static async Task<string> debugDump_EnumWinDevices_USBDev()
         {
             return await debugDump_EnumWinDevices_Various(GUID_DEVINTERFACE_USB_DEVICE, "USBDev");
         }
 
-        private static async Task<string> debugDump_EnumWinDevices_Battery()
+        internal static async Task<string> debugDump_EnumWinDevices_Battery()
         {
             return await debugDump_EnumWinDevices_Various("{72631E54-78A4-11D0-BCF7-00AA00B7B32A}", "Battery");
         }
 
-        private static async Task<string> debugDump_EnumWinDevices_TZ()
+        internal static async Task<string> debugDump_EnumWinDevices_TZ()
         {
             return await debugDump_EnumWinDevices_Various("{4AFA3D51-74A7-11D0-BE5E-00A0C9062857}", "TZ");
         }
 
-        private static async Task<string> debugDump_EnumWinDevices_WPD()
+        internal static async Task<string> debugDump_EnumWinDevices_WPD()
         {
             return await debugDump_EnumWinDevices_Various("{6AC27878-A6FA-4155-BA85-F98F491D4F33}", "WPD");
         }

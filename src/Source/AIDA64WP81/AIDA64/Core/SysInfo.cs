@@ -31,7 +31,7 @@ namespace AIDA64
     {
         #region CPU
 
-        private static int getx86CPUProcess(int manufID, int cpuidRev)
+        internal static int getx86CPUProcess(int manufID, int cpuidRev)
         {
             switch (manufID)
             {
@@ -271,7 +271,7 @@ namespace AIDA64
             return 0;
         }
 
-        private static string getx86CPUCodeName(int manufID, int cpuidRev)
+        internal static string getx86CPUCodeName(int manufID, int cpuidRev)
         {
             switch (manufID)
             {
@@ -529,7 +529,7 @@ namespace AIDA64
             return null;
         }
 
-        private static string getx86CPUCoreArch(int manufID, int cpuidRev)
+        internal static string getx86CPUCoreArch(int manufID, int cpuidRev)
         {
             switch (manufID)
             {
