@@ -131,7 +131,7 @@ namespace AIDA64.Tests
         }
 
         [Fact]
-        public void BatteryPage_ShowsTheBatteryAndUpdatesItEverySecond()
+        public void BatteryPage_ShowsTheBatteryAndUpdatesItEverySecondWhileShown()
         {
             Phone.Lumia930();
             Page page = Phone.Start();
@@ -144,6 +144,12 @@ namespace AIDA64.Tests
             DispatcherTimer.Elapse();
 
             Assert.Equal(new[] { "Level: 100 %", "Status: Full", "Remaining Battery Time: N/A", "Power Saving Mode: On" }, page.Lines(4).Take(4));
+
+            Window.Current.Hide();
+            Battery.Default.RemainingChargePercent = 99;
+            DispatcherTimer.Elapse();
+
+            Assert.Equal("Level: 100 %", page.Lines(4)[0]);
         }
 
         [Fact]

@@ -3,6 +3,7 @@ extern alias phone;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using AIDA64;
 using AIDA64.Data;
@@ -39,6 +40,7 @@ namespace AIDA64.Tests
         /// <summary>A phone that tells the app nothing but its root device.</summary>
         public static void Reset()
         {
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             EasClientDeviceInformation.Default = null;
             Battery.Default = null;
             PowerManager.PowerSavingMode = PowerSavingMode.Off;
