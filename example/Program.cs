@@ -85,13 +85,15 @@ static class Program
         foreach (AppBarButton button in bar.PrimaryCommands.Concat(bar.SecondaryCommands).Cast<AppBarButton>())
             button.Tap();
 
+        var shown = new HashSet<string>();
         foreach (EmailMessage message in EmailManager.ComposedMessages)
         {
             var attachment = (InMemoryRandomAccessStream)message.Attachments[0].Data.OpenReadAsync().Result;
-            Console.WriteLine("\n##### E-mail to: " + (message.To.Count > 0 ? message.To[0].Address : "(none)"));
+            string to = message.To.Count > 0 ? message.To[0].Address : "(none)";
+            Console.WriteLine("\n##### E-mail to: " + to);
             Console.WriteLine("Subject: " + message.Subject);
             Console.WriteLine("Attachment: " + message.Attachments[0].FileName + ", " + attachment.Size + " bytes");
-            Console.WriteLine(message.Body);
+            Console.WriteLine(shown.Add(to) ? message.Body : "(body as in the e-mail above to the same recipient)");
         }
         foreach (Uri uri in Launcher.LaunchedUris)
             Console.WriteLine("Launched: " + uri);

@@ -109,8 +109,6 @@ namespace Windows.UI.Core
 
             public override void Post(SendOrPostCallback d, object state) { dispatcher.Post(() => d(state)); }
 
-            public override void Send(SendOrPostCallback d, object state) { dispatcher.Run(() => d(state)); }
-
             public override SynchronizationContext CreateCopy() { return this; }
 
             public override void OperationStarted()

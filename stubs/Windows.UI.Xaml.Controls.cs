@@ -52,7 +52,6 @@ namespace Windows.UI.Xaml.Controls
 
     public class Page : UserControl
     {
-        public Frame Frame { get; internal set; }
         public AppBar BottomAppBar { get; set; }
         public NavigationCacheMode NavigationCacheMode { get; set; }
 
@@ -61,21 +60,15 @@ namespace Windows.UI.Xaml.Controls
         protected virtual void OnNavigatedFrom(NavigationEventArgs e) { }
 
         internal void NavigatedTo(NavigationEventArgs e) { OnNavigatedTo(e); }
-
-        internal void NavigatedFrom(NavigationEventArgs e) { OnNavigatedFrom(e); }
     }
 
     public class Frame : ContentControl
     {
         public bool Navigate(Type sourcePageType, object parameter)
         {
-            var args = new NavigationEventArgs { Parameter = parameter, SourcePageType = sourcePageType };
-            var previous = Content as Page;
             var page = (Page)Activator.CreateInstance(sourcePageType);
-            if (previous != null) previous.NavigatedFrom(args);
-            page.Frame = this;
             Content = page;
-            page.NavigatedTo(args);
+            page.NavigatedTo(new NavigationEventArgs { Parameter = parameter });
             page.Load();
             return true;
         }
@@ -208,24 +201,14 @@ namespace Windows.UI.Xaml.Navigation
     public sealed class NavigationEventArgs
     {
         public object Parameter { get; internal set; }
-        public Type SourcePageType { get; internal set; }
     }
 }
 
 namespace Windows.UI.Xaml.Data
 {
-    public interface ICollectionViewGroup
-    {
-        object Group { get; }
-        IList<object> GroupItems { get; }
-    }
+    public interface ICollectionView : IList<object> { }
 
-    public interface ICollectionView : IList<object>
-    {
-        IList<object> CollectionGroups { get; }
-    }
-
-    /// <summary>Groups its source for a list: with IsSourceGrouped, Source is a sequence of groups, each a sequence of items.</summary>
+    /// <summary>A list's view of a grouped source (IsSourceGrouped: Source is a sequence of groups): the items, group after group.</summary>
     public class CollectionViewSource : DependencyObject
     {
         public object Source { get; set; }
@@ -236,30 +219,11 @@ namespace Windows.UI.Xaml.Data
             get
             {
                 var view = new CollectionView();
-                foreach (object entry in (IEnumerable)Source)
-                {
-                    if (!IsSourceGrouped)
-                    {
-                        view.Add(entry);
-                        continue;
-                    }
-                    var group = new CollectionViewGroup { Group = entry, GroupItems = ((IEnumerable)entry).Cast<object>().ToList() };
-                    view.CollectionGroups.Add(group);
-                    view.AddRange(group.GroupItems);
-                }
+                foreach (IEnumerable group in (IEnumerable)Source) view.AddRange(group.Cast<object>());
                 return view;
             }
         }
 
-        private sealed class CollectionView : List<object>, ICollectionView
-        {
-            public IList<object> CollectionGroups { get; } = new List<object>();
-        }
-
-        private sealed class CollectionViewGroup : ICollectionViewGroup
-        {
-            public object Group { get; set; }
-            public IList<object> GroupItems { get; set; }
-        }
+        private sealed class CollectionView : List<object>, ICollectionView { }
     }
 }

@@ -5,7 +5,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Xml.Linq;
@@ -102,7 +101,6 @@ namespace Windows.UI.Xaml.Markup
         {
             if (type.IsEnum) return Enum.Parse(type, text);
             if (type == typeof(bool)) return bool.Parse(text);
-            if (type == typeof(double)) return double.Parse(text, CultureInfo.InvariantCulture);
             return text;
         }
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Navigation;
 
@@ -11,11 +10,8 @@ namespace AIDA64.Common
     /// </summary>
     public class NavigationHelper
     {
-        private Page Page { get; set; }
-
         public NavigationHelper(Page page)
         {
-            this.Page = page;
         }
 
         public event LoadStateEventHandler LoadState;
@@ -25,7 +21,7 @@ namespace AIDA64.Common
         {
             if (this.LoadState != null)
             {
-                this.LoadState(this, new LoadStateEventArgs(e.Parameter, null));
+                this.LoadState(this, new LoadStateEventArgs());
             }
         }
 
@@ -33,7 +29,7 @@ namespace AIDA64.Common
         {
             if (this.SaveState != null)
             {
-                this.SaveState(this, new SaveStateEventArgs(new Dictionary<String, Object>()));
+                this.SaveState(this, new SaveStateEventArgs());
             }
         }
     }
@@ -44,23 +40,9 @@ namespace AIDA64.Common
 
     public class LoadStateEventArgs : EventArgs
     {
-        public LoadStateEventArgs(Object navigationParameter, Dictionary<string, Object> pageState)
-        {
-            this.NavigationParameter = navigationParameter;
-            this.PageState = pageState;
-        }
-
-        public Object NavigationParameter { get; private set; }
-        public Dictionary<string, Object> PageState { get; private set; }
     }
 
     public class SaveStateEventArgs : EventArgs
     {
-        public SaveStateEventArgs(Dictionary<string, Object> pageState)
-        {
-            this.PageState = pageState;
-        }
-
-        public Dictionary<string, Object> PageState { get; private set; }
     }
 }
