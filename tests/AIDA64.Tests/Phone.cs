@@ -15,7 +15,6 @@ using Windows.Devices.Sensors;
 using Windows.Foundation;
 using Windows.Graphics.Display;
 using Windows.Media.Capture;
-using Windows.Networking;
 using Windows.Networking.Connectivity;
 using Windows.Phone.Devices.Power;
 using Windows.Phone.System.Power;
@@ -129,7 +128,7 @@ namespace AIDA64.Tests
             return bar.PrimaryCommands.Concat(bar.SecondaryCommands).Cast<AppBarButton>().Single(b => b.Label == label);
         }
 
-        /// <summary>The text of the report.txt attachment (UTF-16LE).</summary>
+        /// <summary>The bytes of the e-mail's attachment.</summary>
         public static byte[] Attachment(EmailMessage message)
         {
             return ((Windows.Storage.Streams.InMemoryRandomAccessStream)message.Attachments[0].Data.OpenReadAsync().Result).ToArray();
