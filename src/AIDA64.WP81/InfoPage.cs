@@ -282,7 +282,7 @@ namespace AIDA64
                 result += "App Language: " + CultureInfo.CurrentUICulture.DisplayName + "\n";
                 result += "App Country: " + CultureInfo.CurrentCulture.DisplayName + "\n";
 
-                result += "UpTime (Environment): " + SysInfo.FormatUpTime((ulong)(Environment.TickCount / 1000)) + "\n";
+                result += "UpTime (Environment): " + SysInfo.FormatUpTime((uint)Environment.TickCount / 1000) + "\n";
 
                 try
                 {

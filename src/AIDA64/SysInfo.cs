@@ -57,7 +57,7 @@ namespace AIDA64 {
         private static String getStrippedDevProductName(Int32 devManuf) {
             String devProd = getECDISystemProductName();
             if (devProd != null) {
-                devProd = devProd.Trim().ToUpper();
+                devProd = devProd.Trim().ToUpperInvariant();
                 switch (devManuf) {
                     case DEVMANUF_HTC:
                         if (devProd.StartsWith("HTC ") || devProd.StartsWith("HTC-") || devProd.StartsWith("HTC_")) {

@@ -25,7 +25,7 @@ namespace AIDA64
                 try
                 {
                     string v = deviceInfo.OperatingSystem;
-                    switch (v.ToUpper())
+                    switch (v.ToUpperInvariant())
                     {
                         case "WINDOWSPHONE":
                             v = "Windows Phone";

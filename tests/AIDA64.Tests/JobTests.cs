@@ -2,6 +2,7 @@ extern alias phone;
 
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -38,7 +39,7 @@ namespace AIDA64.Tests
             {
                 ProfileName = "Home", IsWlanConnectionProfile = true, NetworkAdapter = wlan, SignalBars = 4,
                 NetworkConnectivityLevel = NetworkConnectivityLevel.InternetAccess,
-                WlanConnectionProfileDetails = new WlanConnectionProfileDetails { ConnectedSsid = "Home" },
+                WlanConnectionProfileDetails = new WlanConnectionProfileDetails { ConnectedSsid = "Home" }, NetworkNames = { "Home" },
             };
             NetworkInformation.ConnectionProfiles.Add(profile);
             NetworkInformation.HostNames.Add(new HostName { DisplayName = ip, Type = HostNameType.Ipv4, IPInformation = new IPInformation { NetworkAdapter = wlan } });
@@ -76,6 +77,10 @@ namespace AIDA64.Tests
             Assert.Contains("Installed RAM: 3 GB LPDDR3", lines);
             Assert.Contains("Internal Storage Capacity: " + capacity + " MB", lines);
             Assert.Contains(lines, l => l.StartsWith("External Storage Free Space: ") && l.EndsWith(" MB"));
+
+            Phone.Identity("Nokia", "RM-1089_1");   // a Lumia 535 on a phone set to Turkish
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("tr-TR");
+            Assert.Equal(new[] { "Device Model: Microsoft Lumia 535", "Device Type: Phone", "Manufacturer: Microsoft" }, Phone.Start().Lines(0).Take(3));
         }
 
         [Fact]
@@ -123,7 +128,7 @@ namespace AIDA64.Tests
             Assert.Contains("SSID: Home", lines);
 
             DispatcherTimer.Elapse();
-            NetworkInformation.ConnectionProfiles.Clear();
+            NetworkInformation.ConnectionProfiles[0].NetworkConnectivityLevel = NetworkConnectivityLevel.None;   // out of range: the Wi-Fi profile stays
             NetworkInformation.ChangeNetworkStatus();
             DispatcherTimer.Elapse();
 
@@ -172,6 +177,9 @@ namespace AIDA64.Tests
             Assert.Equal(new[] { "Operating System: Windows Phone 8.1", "Windows Version: 6.3.9651.0", "App Memory Usage Limit: 900 MB" }, lines.Take(3));
             Assert.Matches(@"^UpTime: (\d+ days?, )?\d\d:\d\d:\d\d$", upTime);
             Assert.NotEqual(upTime, page.Lines(5)[3]);
+
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("tr-TR");
+            Assert.Equal("Operating System: Windows Phone 8.1", Phone.Start().Show(5)[0]);
         }
 
         [Fact]
@@ -185,8 +193,9 @@ namespace AIDA64.Tests
             });
             var camera = new VideoDeviceController { PowerlineFrequency = PowerlineFrequency.Frequency60Hz };
             camera.MediaStreamProperties[MediaStreamType.Photo] = new List<IMediaEncodingProperties> { new VideoEncodingProperties { Width = 5376, Height = 3024 } };
-            camera.MediaStreamProperties[MediaStreamType.VideoRecord] = new List<IMediaEncodingProperties> { new VideoEncodingProperties { Width = 1920, Height = 1080, FrameRate = new MediaRatio { Numerator = 30, Denominator = 1 } } };
+            camera.MediaStreamProperties[MediaStreamType.VideoRecord] = new List<IMediaEncodingProperties> { new VideoEncodingProperties { Width = 1920, Height = 1080, FrameRate = new MediaRatio { Numerator = 30000, Denominator = 1001 } } };
             camera.FlashControl = new FlashControl { Supported = true };
+            camera.ExposureControl = new ExposureControl { Supported = true, Min = TimeSpan.FromTicks(1250), Max = TimeSpan.FromSeconds(4) };
             camera.SceneModeControl.SupportedModes.AddRange(new[] { CaptureSceneMode.Auto, CaptureSceneMode.Night });
             MediaCapture.VideoDevices["back"] = camera;
             DeviceInformation.Devices.Add(new DeviceInformation
@@ -203,12 +212,15 @@ namespace AIDA64.Tests
             List<string> lines = page.Show(6);
 
             Assert.Equal(new[] { "Back Camera", "Storage Devices" }, page.Items(6).Select(i => i.Group).Distinct());
-            Assert.Equal(new[] { "Resolution: 16.3 MP (5376 x 3024)", "Video Resolution: 8.3 MP (3840 x 2160)", "Video Speed: 30 fps", "Zoom: Not Supported", "Focus Control: Not Supported" }, lines.Take(5));
+            Assert.Equal(new[] { "Resolution: 16.3 MP (5376 x 3024)", "Video Resolution: 8.3 MP (3840 x 2160)", "Video Speed: 29.97003 fps", "Zoom: Not Supported", "Focus Control: Not Supported" }, lines.Take(5));
             Assert.Contains("Flash: Supported", lines);
             Assert.Contains("Scene Modes: Auto, Night", lines);
             Assert.Contains("ISO Control: Not Supported", lines);
             Assert.Contains("Power Line Frequency: 60 Hz", lines);
             Assert.Equal("eMMC: SD\\VID_11", lines.Last());
+
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            Assert.Contains("Min / Max Exposure Time: 0.000125 / 4 sec", Phone.Start().Show(6));
         }
 
         [Fact]
@@ -288,6 +300,7 @@ namespace AIDA64.Tests
             Assert.Equal("report@aida64.com", mail.To.Single().Address);
             Assert.Contains("IPv4 Address: < private >\nSSID: < private >\n", mail.Body);
             Assert.DoesNotContain("192.168.1.5", mail.Body);
+            Assert.DoesNotContain(": Home\n", mail.Body);   // the Wi-Fi's profile and network names are its SSID
             foreach (string section in new[] { "NativeSystemInfo", "CPUModel", "WinDev / CPU", "WinDev / Disk", "WinDev / USBDev", "PnP Devices", "Misc Debug Info", "Comment" })
                 Assert.Contains("\n<<< " + section + " >>>\n\n", mail.Body);
             Assert.Contains("ecdi.SystemProductName: RM-1045_1012\n", mail.Body);

@@ -63,7 +63,6 @@ namespace AIDA64
 
                     foreach (var profile in profiles)
                     {
-                        someProfile = true;
                         string pageGroup;
                         if (profile.IsWlanConnectionProfile)
                         {
@@ -86,7 +85,8 @@ namespace AIDA64
                         NetworkConnectivityLevel ConnectivityLevel = profile.GetNetworkConnectivityLevel();
                         if (!(profile.IsWlanConnectionProfile && (ConnectivityLevel == NetworkConnectivityLevel.None)))
                         {
-                            addListItem("Profile Name", profile.ProfileName, 0, pageGroup);
+                            someProfile = true;
+                            addListItem("Profile Name", profile.ProfileName, profile.IsWlanConnectionProfile ? 1 : 0, pageGroup);
                             addListItem("Connectivity Level", ConnectivityLevel.ToString(), 0, pageGroup);
                             addListItem("Domain Connectivity Level", profile.GetDomainConnectivityLevel().ToString(), 0, pageGroup);
 
@@ -154,7 +154,7 @@ namespace AIDA64
 
                             foreach (var name in profile.GetNetworkNames())
                             {
-                                addListItem("Network Name", name, 0, pageGroup);
+                                addListItem("Network Name", name, profile.IsWlanConnectionProfile ? 1 : 0, pageGroup);
                             }
                         }
                     }

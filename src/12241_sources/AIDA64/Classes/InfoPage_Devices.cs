@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using AIDA64.Data;
@@ -133,7 +134,7 @@ namespace AIDA64
                                         // Calculate fps value
                                         if (res.FrameRate.Denominator > 0)
                                         {
-                                            var tmpRate = ((float)(res.FrameRate.Numerator / res.FrameRate.Denominator));
+                                            var tmpRate = ((float)res.FrameRate.Numerator / res.FrameRate.Denominator);
                                             if (tmpRate > maxSpeed)
                                                 maxSpeed = tmpRate;
                                         }
@@ -328,8 +329,8 @@ namespace AIDA64
                             {
                                 if (videoRecorder.VideoDeviceController.ExposureControl.Supported)
                                 {
-                                    string minExp = (videoRecorder.VideoDeviceController.ExposureControl.Min.TotalSeconds).ToString("F10").TrimEnd('0').TrimEnd('.'); // NO-LOCALIZE
-                                    string maxExp = (videoRecorder.VideoDeviceController.ExposureControl.Max.TotalSeconds).ToString("F10").TrimEnd('0').TrimEnd('.'); // NO-LOCALIZE
+                                    string minExp = (videoRecorder.VideoDeviceController.ExposureControl.Min.TotalSeconds).ToString("F10", CultureInfo.InvariantCulture).TrimEnd('0').TrimEnd('.'); // NO-LOCALIZE
+                                    string maxExp = (videoRecorder.VideoDeviceController.ExposureControl.Max.TotalSeconds).ToString("F10", CultureInfo.InvariantCulture).TrimEnd('0').TrimEnd('.'); // NO-LOCALIZE
 
                                     addListItem("Min / Max Exposure Time", string.Format("{0} / {1} sec", "" + minExp, "" + maxExp), 0, camPosName);
                                 }

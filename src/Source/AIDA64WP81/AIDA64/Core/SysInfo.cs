@@ -1032,7 +1032,7 @@ namespace AIDA64
             string manufacturer = getECDISystemManufacturer();
             if (manufacturer != null)
             {
-                manufacturer = manufacturer.Trim().ToUpper();
+                manufacturer = manufacturer.Trim().ToUpperInvariant();
                 if (manufacturer.Equals("ACER"))
                 {
                     return 1;
@@ -1046,7 +1046,7 @@ namespace AIDA64
                     String prodname = getECDISystemProductName();
                     if (prodname != null)
                     {
-                        prodname = prodname.Trim().ToUpper();
+                        prodname = prodname.Trim().ToUpperInvariant();
                         if (prodname.StartsWith("LAZER"))
                         {
                             return DEVMANUF_LAZER;
@@ -1168,7 +1168,7 @@ namespace AIDA64
                 String prod = getECDISystemProductName();
                 if (prod != null)
                 {
-                    prod = prod.Trim().ToUpper();
+                    prod = prod.Trim().ToUpperInvariant();
                     if (prod.StartsWith("RM-1113_"))
                     {
                         return DEVMANUF_NOKIA_MS;
