@@ -52,7 +52,7 @@ namespace AIDA64
 
         public Int32 ARMPart;
 
-        public Int32 CPUManufID = -2147483648;
+        public Int32 CPUManufID = int.MinValue;
         public Int32 LogicalCPUs;
         public Int32 CPUClk;
         public Int32 CPUClk2;

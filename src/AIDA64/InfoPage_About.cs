@@ -18,11 +18,11 @@ namespace AIDA64 {
 		{
 			string productName = SysInfo.getOwnProductName();
 			productName += " for WP";
-			addListItem(productName, "Version " + SysInfo.getOwnProductVersion(), 28);
-			addListItem("Technical support", "Join the AIDA64 community.", 29);
-			addListItem("Try AIDA64 for Windows PC", "Hardware monitoring, 64-bit benchmarks, stress test, and more.", 28);
-			addListItem("Submit report", "Send us your report to help us fix bugs and further improve AIDA64.", 30);
-			addListItem("Copyright", "© 2015-2016 RalteZo Ltd. All Rights Reserved.", 28);
+			addListItem(productName, "Version " + SysInfo.getOwnProductVersion(), IID_ABOUT_WEB);
+			addListItem("Technical support", "Join the AIDA64 community.", IID_ABOUT_SUPPORT);
+			addListItem("Try AIDA64 for Windows PC", "Hardware monitoring, 64-bit benchmarks, stress test, and more.", IID_ABOUT_WEB);
+			addListItem("Submit report", "Send us your report to help us fix bugs and further improve AIDA64.", IID_ABOUT_REPORT);
+			addListItem("Copyright", "© 2015-2016 RalteZo Ltd. All Rights Reserved.", IID_ABOUT_WEB);
 		}
 
 	}

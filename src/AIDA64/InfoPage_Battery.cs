@@ -20,7 +20,7 @@ namespace AIDA64 {
 				int percentFull = b.RemainingChargePercent;
 				TimeSpan timeLeft = b.RemainingDischargeTime;
 
-				addListItem("Level", percentFull.ToString() + " %", 7);
+				addListItem("Level", percentFull.ToString() + " %", IID_BATT_LEVEL);
 
 				string status;
 
@@ -32,13 +32,13 @@ namespace AIDA64 {
 				}
 				else status = "Discharging";
 
-				addListItem("Status", status, 8);
+				addListItem("Status", status, IID_BATT_STATUS);
 
-				if (timeLeft.Equals(TimeSpan.MaxValue)) addListItem("Remaining Battery Time", "N/A", 9);
-				else addListItem("Remaining Battery Time", SysInfo.FormatBatteryTime(Convert.ToUInt64(timeLeft.TotalSeconds)), 9);
+				if (timeLeft.Equals(TimeSpan.MaxValue)) addListItem("Remaining Battery Time", "N/A", IID_BATT_REMTIME);
+				else addListItem("Remaining Battery Time", SysInfo.FormatBatteryTime(Convert.ToUInt64(timeLeft.TotalSeconds)), IID_BATT_REMTIME);
 			}
 
-			addListItem("Power Saving Mode", PowerManager.PowerSavingMode.ToString(), 15);
+			addListItem("Power Saving Mode", PowerManager.PowerSavingMode.ToString(), IID_BATT_PWRSAVE);
 
 			DevDBInfo devDBInfo = SysInfo.getDevDBInfo();
 			if (devDBInfo != null)

@@ -86,7 +86,7 @@ namespace AIDA64
                         if (!(profile.IsWlanConnectionProfile && (ConnectivityLevel == NetworkConnectivityLevel.None)))
                         {
                             someProfile = true;
-                            addListItem("Profile Name", profile.ProfileName, profile.IsWlanConnectionProfile ? 1 : 0, pageGroup);
+                            addListItem("Profile Name", profile.ProfileName, profile.IsWlanConnectionProfile ? IID_PRIVATE : 0, pageGroup);
                             addListItem("Connectivity Level", ConnectivityLevel.ToString(), 0, pageGroup);
                             addListItem("Domain Connectivity Level", profile.GetDomainConnectivityLevel().ToString(), 0, pageGroup);
 
@@ -118,10 +118,10 @@ namespace AIDA64
                                     switch (hostName.Type)
                                     {
                                         case HostNameType.Ipv4:
-                                            addListItem("IPv4 Address", hostName.DisplayName, 1, pageGroup);
+                                            addListItem("IPv4 Address", hostName.DisplayName, IID_PRIVATE, pageGroup);
                                             break;
                                         case HostNameType.Ipv6:
-                                            addListItem("IPv6 Address", hostName.DisplayName, 1, pageGroup);
+                                            addListItem("IPv6 Address", hostName.DisplayName, IID_PRIVATE, pageGroup);
                                             break;
                                     }
                                 }
@@ -141,7 +141,7 @@ namespace AIDA64
 
                             if (profile.WlanConnectionProfileDetails != null)
                             {
-                                addListItem("SSID", (profile.WlanConnectionProfileDetails.GetConnectedSsid()).ToString(), 1, pageGroup);
+                                addListItem("SSID", (profile.WlanConnectionProfileDetails.GetConnectedSsid()).ToString(), IID_PRIVATE, pageGroup);
                             }
 
                             if (profile.WwanConnectionProfileDetails != null)
@@ -154,7 +154,7 @@ namespace AIDA64
 
                             foreach (var name in profile.GetNetworkNames())
                             {
-                                addListItem("Network Name", name, profile.IsWlanConnectionProfile ? 1 : 0, pageGroup);
+                                addListItem("Network Name", name, profile.IsWlanConnectionProfile ? IID_PRIVATE : 0, pageGroup);
                             }
                         }
                     }

@@ -65,7 +65,7 @@ namespace AIDA64
                 if (reading != null)
                 {
                     sensorFound = true;
-                    addListItem("Accelerometer", SysInfo.FormatAccelerometerReading(reading), 16);
+                    addListItem("Accelerometer", SysInfo.FormatAccelerometerReading(reading), IID_SENSOR_ACCEL);
                     sensorRuntime.acceleroMeter_Initialized = true;
                 }
             }
@@ -86,7 +86,7 @@ namespace AIDA64
                 if (reading != null)
                 {
                     sensorFound = true;
-                    addListItem("Compass", SysInfo.FormatCompassReading(reading), 20);
+                    addListItem("Compass", SysInfo.FormatCompassReading(reading), IID_SENSOR_COMPAS);
                     sensorRuntime.compass_Initialized = true;
                 }
             }
@@ -107,7 +107,7 @@ namespace AIDA64
                 if (reading != null)
                 {
                     sensorFound = true;
-                    addListItem("Gyroscope", SysInfo.FormatGyrometerReading(reading), 21);
+                    addListItem("Gyroscope", SysInfo.FormatGyrometerReading(reading), IID_SENSOR_GYRO);
                     sensorRuntime.gyroMeter_Initialized = true;
                 }
             }
@@ -128,7 +128,7 @@ namespace AIDA64
                 if (reading != null)
                 {
                     sensorFound = true;
-                    addListItem("Inclinometer", SysInfo.FormatInclinometerReading(reading), 22);
+                    addListItem("Inclinometer", SysInfo.FormatInclinometerReading(reading), IID_SENSOR_INCLI);
                     sensorRuntime.inclinoMeter_Initialized = true;
                 }
             }
@@ -149,7 +149,7 @@ namespace AIDA64
                 if (reading != null)
                 {
                     sensorFound = true;
-                    addListItem("Light Sensor", SysInfo.FormatLightSensorReading(reading), 23);
+                    addListItem("Light Sensor", SysInfo.FormatLightSensorReading(reading), IID_SENSOR_LIGHT);
                     sensorRuntime.lightSensor_Initialized = true;
                 }
             }
@@ -170,7 +170,7 @@ namespace AIDA64
                 if (reading != null)
                 {
                     sensorFound = true;
-                    addListItem("Magnetometer", SysInfo.FormatMagnetometerReading(reading), 24);
+                    addListItem("Magnetometer", SysInfo.FormatMagnetometerReading(reading), IID_SENSOR_MAGNET);
                     sensorRuntime.magnetoMeter_Initialized = true;
                 }
             }
@@ -191,7 +191,7 @@ namespace AIDA64
                 if (reading != null)
                 {
                     sensorFound = true;
-                    addListItem("Orientation", SysInfo.FormatOrientSensorReading(reading), 25);
+                    addListItem("Orientation", SysInfo.FormatOrientSensorReading(reading), IID_SENSOR_ORIENT);
                     sensorRuntime.orientSensor_Initialized = true;
                 }
             }

@@ -129,7 +129,7 @@ namespace AIDA64
                         String szManufacturer = devInfo.SystemManufacturer;
 
                         // Microsoft RM-996 (Lumia 930) is reported to be manufactured by NOKIA
-                        if ((DevInf != null) && (DevInf.Manuf == 23) && (szManufacturer.ToUpperInvariant().Equals("NOKIA")))
+                        if ((DevInf != null) && (DevInf.Manuf == SysInfo.DEVMANUF_MS) && (szManufacturer.ToUpperInvariant().Equals("NOKIA")))
                         {
                             szManufacturer = "Microsoft";
                         }

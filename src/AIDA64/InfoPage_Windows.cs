@@ -85,7 +85,7 @@ namespace AIDA64
             // UpTime
             try
             {
-                addListItem("UpTime", SysInfo.FormatUpTime(SysInfo.GetTickCount64() / 1000), 4);
+                addListItem("UpTime", SysInfo.FormatUpTime(SysInfo.GetTickCount64() / 1000), IID_UPTIME);
             }
             catch { }
         }

@@ -116,13 +116,13 @@ namespace AIDA64
         {
             switch (((SampleDataItem)args.ClickedItem).ID)
             {
-                case 28:
+                case InfoPage.IID_ABOUT_WEB:
                     SysInfo.openWebPage_ProductWebSite();
                     break;
-                case 29:
+                case InfoPage.IID_ABOUT_SUPPORT:
                     SysInfo.openWebPage_ProductTechSupport();
                     break;
-                case 30:
+                case InfoPage.IID_ABOUT_REPORT:
                     this.reportCreationInProgress = true;
                     showHideReportBlock(Border_Report, true);
                     UnregisterSensorEvents();
@@ -418,7 +418,7 @@ namespace AIDA64
 
                             try
                             {
-                                SampleDataItem batteryLevel = ItemsSource_Battery.SingleOrDefault(i => i.ID == 7);
+                                SampleDataItem batteryLevel = ItemsSource_Battery.SingleOrDefault(i => i.ID == InfoPage.IID_BATT_LEVEL);
                                 if (batteryLevel != null)
                                 {
                                     batteryLevel.Value = chargePercent.ToString() + " %";
@@ -428,7 +428,7 @@ namespace AIDA64
 
                             try
                             {
-                                SampleDataItem batteryChargeState = ItemsSource_Battery.SingleOrDefault(i => i.ID == 8);
+                                SampleDataItem batteryChargeState = ItemsSource_Battery.SingleOrDefault(i => i.ID == InfoPage.IID_BATT_STATUS);
                                 if (batteryChargeState != null)
                                 {
                                     if (dischargeTimeSpan.Equals(TimeSpan.MaxValue))
@@ -451,7 +451,7 @@ namespace AIDA64
 
                             try
                             {
-                                SampleDataItem batteryEstimatedTime = ItemsSource_Battery.SingleOrDefault(i => i.ID == 9);
+                                SampleDataItem batteryEstimatedTime = ItemsSource_Battery.SingleOrDefault(i => i.ID == InfoPage.IID_BATT_REMTIME);
                                 if (batteryEstimatedTime != null)
                                 {
                                     if (dischargeTimeSpan.Equals(TimeSpan.MaxValue))
@@ -469,7 +469,7 @@ namespace AIDA64
 
                         try
                         {
-                            SampleDataItem powerSaverState = ItemsSource_Battery.SingleOrDefault(i => i.ID == 15);
+                            SampleDataItem powerSaverState = ItemsSource_Battery.SingleOrDefault(i => i.ID == InfoPage.IID_BATT_PWRSAVE);
                             if (powerSaverState != null)
                             {
                                 powerSaverState.Value = PowerManager.PowerSavingMode.ToString();
@@ -488,7 +488,7 @@ namespace AIDA64
                     {
                         try
                         {
-                            SampleDataItem windowsUpTime = ItemsSource_Windows.SingleOrDefault(i => i.ID == 4);
+                            SampleDataItem windowsUpTime = ItemsSource_Windows.SingleOrDefault(i => i.ID == InfoPage.IID_UPTIME);
                             if (windowsUpTime != null)
                             {
                                 windowsUpTime.Value = SysInfo.FormatUpTime(SysInfo.GetTickCount64() / 1000);
@@ -539,7 +539,7 @@ namespace AIDA64
                         {
                             try
                             {
-                                SampleDataItem accelerometerReadingValue = ItemsSource_Sensors.SingleOrDefault(i => i.ID == 16);
+                                SampleDataItem accelerometerReadingValue = ItemsSource_Sensors.SingleOrDefault(i => i.ID == InfoPage.IID_SENSOR_ACCEL);
                                 if (accelerometerReadingValue != null)
                                 {
                                     accelerometerReadingValue.Value = SysInfo.FormatAccelerometerReading(reading);
@@ -567,7 +567,7 @@ namespace AIDA64
                         {
                             try
                             {
-                                SampleDataItem compassReadingValue = ItemsSource_Sensors.SingleOrDefault(i => i.ID == 20);
+                                SampleDataItem compassReadingValue = ItemsSource_Sensors.SingleOrDefault(i => i.ID == InfoPage.IID_SENSOR_COMPAS);
                                 if (compassReadingValue != null)
                                 {
                                     compassReadingValue.Value = SysInfo.FormatCompassReading(reading);
@@ -595,7 +595,7 @@ namespace AIDA64
                         {
                             try
                             {
-                                SampleDataItem gyrometerReadingValue = ItemsSource_Sensors.SingleOrDefault(i => i.ID == 21);
+                                SampleDataItem gyrometerReadingValue = ItemsSource_Sensors.SingleOrDefault(i => i.ID == InfoPage.IID_SENSOR_GYRO);
                                 if (gyrometerReadingValue != null)
                                 {
                                     gyrometerReadingValue.Value = SysInfo.FormatGyrometerReading(reading);
@@ -623,7 +623,7 @@ namespace AIDA64
                         {
                             try
                             {
-                                SampleDataItem inclinometerReadingValue = ItemsSource_Sensors.SingleOrDefault(i => i.ID == 22);
+                                SampleDataItem inclinometerReadingValue = ItemsSource_Sensors.SingleOrDefault(i => i.ID == InfoPage.IID_SENSOR_INCLI);
                                 if (inclinometerReadingValue != null)
                                 {
                                     inclinometerReadingValue.Value = SysInfo.FormatInclinometerReading(reading);
@@ -651,7 +651,7 @@ namespace AIDA64
                         {
                             try
                             {
-                                SampleDataItem lightSensorReadingValue = ItemsSource_Sensors.SingleOrDefault(i => i.ID == 23);
+                                SampleDataItem lightSensorReadingValue = ItemsSource_Sensors.SingleOrDefault(i => i.ID == InfoPage.IID_SENSOR_LIGHT);
                                 if (lightSensorReadingValue != null)
                                 {
                                     lightSensorReadingValue.Value = SysInfo.FormatLightSensorReading(reading);
@@ -679,7 +679,7 @@ namespace AIDA64
                         {
                             try
                             {
-                                SampleDataItem magnetometerReadingValue = ItemsSource_Sensors.SingleOrDefault(i => i.ID == 24);
+                                SampleDataItem magnetometerReadingValue = ItemsSource_Sensors.SingleOrDefault(i => i.ID == InfoPage.IID_SENSOR_MAGNET);
                                 if (magnetometerReadingValue != null)
                                 {
                                     magnetometerReadingValue.Value = SysInfo.FormatMagnetometerReading(reading);
@@ -707,7 +707,7 @@ namespace AIDA64
                         {
                             try
                             {
-                                SampleDataItem orientSensorReadingValue = ItemsSource_Sensors.SingleOrDefault(i => i.ID == 25);
+                                SampleDataItem orientSensorReadingValue = ItemsSource_Sensors.SingleOrDefault(i => i.ID == InfoPage.IID_SENSOR_ORIENT);
                                 if (orientSensorReadingValue != null)
                                 {
                                     orientSensorReadingValue.Value = SysInfo.FormatOrientSensorReading(reading);

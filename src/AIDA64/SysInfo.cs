@@ -36,10 +36,10 @@ namespace AIDA64 {
                 case DEVMANUF_LAZER: return "Lazer";
                 case DEVMANUF_LG: return "LG";
                 case DEVMANUF_MICROMAX: return "Micromax";
-                case 23: return "Microsoft";
+                case DEVMANUF_MS: return "Microsoft";
                 case DEVMANUF_NOKIA: return "Nokia";
                 case DEVMANUF_PRESTIGIO: return "Prestigio";
-                case 27: return "Ramos";
+                case DEVMANUF_RAMOS: return "Ramos";
                 case DEVMANUF_SAMSUNG: return "Samsung";
                 case DEVMANUF_TREKSTOR: return "TrekStor";
                 case DEVMANUF_XIAOMI: return "Xiaomi";

@@ -31,7 +31,7 @@ namespace AIDA64
                     SOC_SNAP_S4_PLUS_MSM8960,
                     1500,
                     0,
-                    SOC_SNAP_410_MSM8916,
+                    1024,
                     3,
                     8);
             }
@@ -50,7 +50,7 @@ namespace AIDA64
                     SOC_SNAP_S4_PLUS_MSM8960,
                     1500,
                     0,
-                    SOC_SNAP_410_MSM8916,
+                    1024,
                     3,
                     8);
             }
@@ -69,7 +69,7 @@ namespace AIDA64
                     SOC_SNAP_S4_PLUS_MSM8260A,
                     1500,
                     0,
-                    SOC_SNAP_410_MSM8916,
+                    1024,
                     3,
                     INTSTOR_16_OR_32G);
             }
@@ -88,7 +88,7 @@ namespace AIDA64
                     SOC_SNAP_S4_PLUS_MSM8960,
                     1500,
                     0,
-                    SOC_SNAP_410_MSM8916,
+                    1024,
                     3,
                     INTSTOR_16_OR_32G);
             }
@@ -107,7 +107,7 @@ namespace AIDA64
                     SOC_SNAP_400_MSM8930AA,
                     1400,
                     0,
-                    SOC_SNAP_410_MSM8916,
+                    1024,
                     3,
                     16);
             }
@@ -126,7 +126,7 @@ namespace AIDA64
                     SOC_SNAP_400_MSM8930AA,
                     1400,
                     0,
-                    SOC_SNAP_410_MSM8916,
+                    1024,
                     3,
                     16);
             }
@@ -145,7 +145,7 @@ namespace AIDA64
                     SOC_SNAP_400_MSM8930AA,
                     1400,
                     0,
-                    SOC_SNAP_410_MSM8916,
+                    1024,
                     3,
                     16);
             }
@@ -212,7 +212,7 @@ namespace AIDA64
                     SOC_SNAP_200_MSM8212,
                     1200,
                     0,
-                    SOC_SNAP_410_MSM8916,
+                    1024,
                     3,
                     8);
             }
@@ -270,7 +270,7 @@ namespace AIDA64
                     SOC_SNAP_200_MSM8212,
                     1200,
                     0,
-                    SOC_SNAP_410_MSM8916,
+                    1024,
                     3,
                     8);
             }
@@ -289,7 +289,7 @@ namespace AIDA64
                     SOC_SNAP_200_MSM8212,
                     1200,
                     0,
-                    SOC_SNAP_410_MSM8916,
+                    1024,
                     3,
                     8);
             }
@@ -308,7 +308,7 @@ namespace AIDA64
                     SOC_SNAP_200_MSM8212,
                     1200,
                     0,
-                    SOC_SNAP_410_MSM8916,
+                    1024,
                     3,
                     8);
             }
@@ -356,7 +356,7 @@ namespace AIDA64
                     SOC_SNAP_200_MSM8212,
                     1200,
                     0,
-                    SOC_SNAP_410_MSM8916,
+                    1024,
                     3,
                     8);
             }
@@ -375,7 +375,7 @@ namespace AIDA64
                     SOC_SNAP_400_MSM8926,
                     1200,
                     0,
-                    SOC_SNAP_410_MSM8916,
+                    1024,
                     0,
                     8);
             }
@@ -394,7 +394,7 @@ namespace AIDA64
                     SOC_SNAP_200_MSM8212,
                     1200,
                     0,
-                    SOC_SNAP_410_MSM8916,
+                    1024,
                     3,
                     8);
             }
@@ -427,33 +427,33 @@ namespace AIDA64
                     return getDevDBInfo_Fly();
                 case 11:
                     return getDevDBInfo_Funker();
-                case 12:
+                case DEVMANUF_HIGHSCREEN:
                     return getDevDBInfo_Highscreen();
-                case 13:
+                case DEVMANUF_HP:
                     return getDevDBInfo_HP();
-                case 14:
+                case DEVMANUF_HTC:
                     return getDevDBInfo_HTC();
-                case 15:
+                case DEVMANUF_HUAWEI:
                     return getDevDBInfo_Huawei();
                 case 16:
                     return getDevDBInfo_iBall();
-                case 17:
+                case DEVMANUF_KARBONN:
                     return getDevDBInfo_Karbonn();
-                case 18:
+                case DEVMANUF_KAZAM:
                     return getDevDBInfo_Kazam();
-                case 19:
+                case DEVMANUF_LAVA:
                     return getDevDBInfo_Lava();
-                case 20:
+                case DEVMANUF_LAZER:
                     return getDevDBInfo_Lazer();
-                case 21:
+                case DEVMANUF_LG:
                     return getDevDBInfo_LG();
-                case 22:
+                case DEVMANUF_MICROMAX:
                     return getDevDBInfo_Micromax();
-                case 25:
+                case DEVMANUF_NOKIA_MS:
                     return getDevDBInfo_Nokia_MS();
-                case 26:
+                case DEVMANUF_PRESTIGIO:
                     return getDevDBInfo_Prestigio();
-                case 27:
+                case DEVMANUF_RAMOS:
                     return getDevDBInfo_Ramos();
                 case DEVMANUF_SAMSUNG:
                     return getDevDBInfo_Samsung();
