@@ -117,10 +117,10 @@ namespace AIDA64
             // screen 1 - system
             ObservableCollection<SampleDataItem> MyItemList = new ObservableCollection<SampleDataItem>();
             updateReportProgressBar(prog, 0);
-            int IID_TOTALCOUNT_FAC = toAuthor ? 10 : 8;
+            int stepCount = toAuthor ? 10 : 8;
             InfoPage_System pageSystem = new InfoPage_System(MyItemList);
             result += "<<< System >>>\n\n" + await pageSystem.reportPage(toAuthor);
-            updateReportProgressBar(prog, 100 / IID_TOTALCOUNT_FAC);
+            updateReportProgressBar(prog, 100 / stepCount);
 
             // screen 2 - cpu
             MyItemList.Clear();
@@ -129,7 +129,7 @@ namespace AIDA64
                 InfoPage_CPU pageCpu = new InfoPage_CPU(MyItemList, runtime);
                 result += "\n<<< CPU >>>\n\n" + await pageCpu.reportPage(toAuthor);
             }
-            updateReportProgressBar(prog, 200 / IID_TOTALCOUNT_FAC);
+            updateReportProgressBar(prog, 200 / stepCount);
 
             // system
             if (toAuthor)
@@ -142,31 +142,31 @@ namespace AIDA64
             MyItemList.Clear();
             InfoPage_Display pageDisplay = new InfoPage_Display(MyItemList);
             result += "\n<<< Display >>>\n\n" + await pageDisplay.reportPage(toAuthor);
-            updateReportProgressBar(prog, 300 / IID_TOTALCOUNT_FAC);
+            updateReportProgressBar(prog, 300 / stepCount);
 
             // screen 4 - network
             MyItemList.Clear();
             InfoPage_Network pageNetwork = new InfoPage_Network(MyItemList);
             result += "\n<<< Network >>>\n\n" + await pageNetwork.reportPage(toAuthor);
-            updateReportProgressBar(prog, 400 / IID_TOTALCOUNT_FAC);
+            updateReportProgressBar(prog, 400 / stepCount);
 
             // screen 5 - battery
             MyItemList.Clear();
             InfoPage_Battery pageBattery = new InfoPage_Battery(MyItemList);
             result += "\n<<< Battery >>>\n\n" + await pageBattery.reportPage(toAuthor);
-            updateReportProgressBar(prog, 500 / IID_TOTALCOUNT_FAC);
+            updateReportProgressBar(prog, 500 / stepCount);
 
             // screen 6 - windows
             MyItemList.Clear();
             InfoPage_Windows pageWindows = new InfoPage_Windows(MyItemList);
             result += "\n<<< Windows >>>\n\n" + await pageWindows.reportPage(toAuthor);
-            updateReportProgressBar(prog, 600 / IID_TOTALCOUNT_FAC);
+            updateReportProgressBar(prog, 600 / stepCount);
 
             // screen 7 - devices
             MyItemList.Clear();
             InfoPage_Devices pageDevices = new InfoPage_Devices(MyItemList);
             result += "\n<<< Devices >>>\n\n" + await pageDevices.reportPage(toAuthor);
-            updateReportProgressBar(prog, 700 / IID_TOTALCOUNT_FAC);
+            updateReportProgressBar(prog, 700 / stepCount);
 
             // screen 8 - sensors
             MyItemList.Clear();
@@ -180,7 +180,7 @@ namespace AIDA64
             sensorruntime.orientSensor      = OrientationSensor.GetDefault();
             InfoPage_Sensors pageSensors = new InfoPage_Sensors(MyItemList, sensorruntime);
             result += "\n<<< Sensors >>>\n\n" + await pageSensors.reportPage(toAuthor);
-            updateReportProgressBar(prog, 800 / IID_TOTALCOUNT_FAC);
+            updateReportProgressBar(prog, 800 / stepCount);
 
             // system
             if (toAuthor)
@@ -214,7 +214,7 @@ namespace AIDA64
             // misc
             if (toAuthor)
             {
-                updateReportProgressBar(prog, 900 / IID_TOTALCOUNT_FAC);
+                updateReportProgressBar(prog, 900 / stepCount);
 
                 result += "\n<<< Misc Debug Info >>>\n\n";
 
@@ -317,7 +317,7 @@ namespace AIDA64
                 }
                 catch { }
 
-                updateReportProgressBar(prog, 1000 / IID_TOTALCOUNT_FAC);
+                updateReportProgressBar(prog, 1000 / stepCount);
 
                 // user comment
                 result += "\n<<< Comment >>>\n\nEnter your comment here:\n\n";

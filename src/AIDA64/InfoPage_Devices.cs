@@ -63,8 +63,8 @@ namespace AIDA64
                     }
 
                     // Find the selected camera
-                    var cameraID = await SysInfo.GetCameraID(camPos);
-                    if (cameraID != null)
+                    var camera = await SysInfo.GetCameraID(camPos);
+                    if (camera != null)
                     {
                         // Initialize the camera
                         MediaCapture videoRecorder = new MediaCapture();
@@ -80,17 +80,17 @@ namespace AIDA64
                                 StreamingCaptureMode = StreamingCaptureMode.Video,
                                 PhotoCaptureSource = PhotoCaptureSource.Photo,
                                 AudioDeviceId = string.Empty,
-                                VideoDeviceId = cameraID.Id
+                                VideoDeviceId = camera.Id
                             });
 
-                            var go_target_props = (from x in videoRecorder.VideoDeviceController.GetAvailableMediaStreamProperties(MediaStreamType.Photo)
+                            var photoProperties = (from x in videoRecorder.VideoDeviceController.GetAvailableMediaStreamProperties(MediaStreamType.Photo)
                                                    let properties = x as VideoEncodingProperties
                                                    select properties).ToList();
-                            if (go_target_props != null)
+                            if (photoProperties != null)
                             {
                                 uint maxWidth = 0, maxHeight = 0;
 
-                                foreach (var res in go_target_props)
+                                foreach (var res in photoProperties)
                                 {
                                     if (res != null)
                                     {
@@ -112,17 +112,17 @@ namespace AIDA64
                             }
 
                             // Get the MediaStreamProperties
-                            var go_target_props2 = (from x in videoRecorder.VideoDeviceController.GetAvailableMediaStreamProperties(MediaStreamType.VideoRecord)
+                            var videoProperties = (from x in videoRecorder.VideoDeviceController.GetAvailableMediaStreamProperties(MediaStreamType.VideoRecord)
                                                     let properties = x as VideoEncodingProperties
                                                     select properties).ToList();
 
                             // Find the highest supported video resolution and speed
-                            if (go_target_props2 != null)
+                            if (videoProperties != null)
                             {
                                 uint maxWidth = 0, maxHeight = 0;
                                 float maxSpeed = 0.0F;
 
-                                foreach (var res in go_target_props2)
+                                foreach (var res in videoProperties)
                                 {
                                     if (res != null)
                                     {
@@ -134,9 +134,9 @@ namespace AIDA64
                                         // Calculate fps value
                                         if (res.FrameRate.Denominator > 0)
                                         {
-                                            var tmpRate = ((float)res.FrameRate.Numerator / res.FrameRate.Denominator);
-                                            if (tmpRate > maxSpeed)
-                                                maxSpeed = tmpRate;
+                                            var frameRate = ((float)res.FrameRate.Numerator / res.FrameRate.Denominator);
+                                            if (frameRate > maxSpeed)
+                                                maxSpeed = frameRate;
                                         }
                                     }
                                 }
@@ -181,12 +181,12 @@ namespace AIDA64
                             {
                                 if (videoRecorder.VideoDeviceController.FocusControl.Supported)
                                 {
-                                    List<FocusMode> hasSupportedFocusModes = (from x in videoRecorder.VideoDeviceController.FocusControl.SupportedFocusModes select x).ToList();
-                                    if (hasSupportedFocusModes != null)
+                                    List<FocusMode> supportedFocusModes = (from x in videoRecorder.VideoDeviceController.FocusControl.SupportedFocusModes select x).ToList();
+                                    if (supportedFocusModes != null)
                                     {
                                         string focusModes = "";
 
-                                        foreach (var mode in hasSupportedFocusModes)
+                                        foreach (var mode in supportedFocusModes)
                                         {
                                             focusModes += ", " + mode.ToString(); // NO-LOCALIZE
                                         }
@@ -197,14 +197,14 @@ namespace AIDA64
                                             addListItem("Focus Modes", focusModes, 0, camPosName);
                                     }
 
-                                    List<ManualFocusDistance> hasSupportedDistances = (from x in videoRecorder.VideoDeviceController.FocusControl.SupportedFocusDistances select x).ToList();
-                                    if (hasSupportedDistances != null)
+                                    List<ManualFocusDistance> supportedDistances = (from x in videoRecorder.VideoDeviceController.FocusControl.SupportedFocusDistances select x).ToList();
+                                    if (supportedDistances != null)
                                     {
                                         string focusDistances = "";
 
-                                        foreach (var distances in hasSupportedDistances)
+                                        foreach (var distance in supportedDistances)
                                         {
-                                            focusDistances += ", " + distances.ToString(); // NO-LOCALIZE
+                                            focusDistances += ", " + distance.ToString(); // NO-LOCALIZE
                                         }
 
                                         focusDistances = focusDistances.TrimStart(',').TrimStart(' ');
@@ -213,14 +213,14 @@ namespace AIDA64
                                             addListItem("Manual Focus Distances", focusDistances, 0, camPosName);
                                     }
 
-                                    List<AutoFocusRange> hasSupportedRanges = (from x in videoRecorder.VideoDeviceController.FocusControl.SupportedFocusRanges select x).ToList();
-                                    if (hasSupportedRanges != null)
+                                    List<AutoFocusRange> supportedRanges = (from x in videoRecorder.VideoDeviceController.FocusControl.SupportedFocusRanges select x).ToList();
+                                    if (supportedRanges != null)
                                     {
                                         string focusRanges = "";
 
-                                        foreach (var ranges in hasSupportedRanges)
+                                        foreach (var range in supportedRanges)
                                         {
-                                            focusRanges += ", " + ranges.ToString(); // NO-LOCALIZE
+                                            focusRanges += ", " + range.ToString(); // NO-LOCALIZE
                                         }
 
                                         focusRanges = focusRanges.TrimStart(',').TrimStart(' ');
@@ -282,14 +282,14 @@ namespace AIDA64
 
                             try
                             {
-                                List<CaptureSceneMode> scenemodes = (from x in videoRecorder.VideoDeviceController.SceneModeControl.SupportedModes select x).ToList();
-                                if (scenemodes != null)
+                                List<CaptureSceneMode> supportedSceneModes = (from x in videoRecorder.VideoDeviceController.SceneModeControl.SupportedModes select x).ToList();
+                                if (supportedSceneModes != null)
                                 {
                                     string sceneModes = "";
 
-                                    foreach (var modes in scenemodes)
+                                    foreach (var mode in supportedSceneModes)
                                     {
-                                        sceneModes += ", " + modes.ToString(); // NO-LOCALIZE
+                                        sceneModes += ", " + mode.ToString(); // NO-LOCALIZE
                                     }
 
                                     sceneModes = sceneModes.TrimStart(',').TrimStart(' ');
@@ -306,10 +306,10 @@ namespace AIDA64
 
                                 if (videoRecorder.VideoDeviceController.IsoSpeedControl.Supported)
                                 {
-                                    List<IsoSpeedPreset> hasSupportedIso = (from x in videoRecorder.VideoDeviceController.IsoSpeedControl.SupportedPresets select x).ToList();
-                                    if (hasSupportedIso != null)
+                                    List<IsoSpeedPreset> supportedIsoPresets = (from x in videoRecorder.VideoDeviceController.IsoSpeedControl.SupportedPresets select x).ToList();
+                                    if (supportedIsoPresets != null)
                                     {
-                                        foreach (var iso in hasSupportedIso)
+                                        foreach (var iso in supportedIsoPresets)
                                         {
                                             isoSettings += ", " + iso.ToString(); // NO-LOCALIZE
                                         }
@@ -418,13 +418,13 @@ namespace AIDA64
                             var devInst = devInfo.Properties["System.Devices.DeviceInstanceId"].ToString(); // NO-LOCALIZE
                             if (devInst != null)
                             {
-                                var teensyCheck = await PnpObject.FindAllAsync(PnpObjectType.Device, new string[] { "System.ItemNameDisplay", "System.Devices.HardwareIds" }, "System.Devices.DeviceInstanceId:=\"" + (string)devInst + "\""); // NO-LOCALIZE
-                                var foundDevice = from d in teensyCheck
+                                var pnpDevices = await PnpObject.FindAllAsync(PnpObjectType.Device, new string[] { "System.ItemNameDisplay", "System.Devices.HardwareIds" }, "System.Devices.DeviceInstanceId:=\"" + (string)devInst + "\""); // NO-LOCALIZE
+                                var foundDevices = from d in pnpDevices
                                                   where (IReadOnlyDictionary<string, object>)d.Properties != null &&
                                                   ((IReadOnlyDictionary<string, object>)d.Properties).Any()
                                                   select d;
 
-                                foreach (var device in foundDevice)
+                                foreach (var device in foundDevices)
                                 {
                                     string devName = device.Properties["System.ItemNameDisplay"].ToString().Trim(); // NO-LOCALIZE
                                     object[] hardwareID = (string[])(device.Properties["System.Devices.HardwareIds"]); // NO-LOCALIZE
@@ -459,13 +459,13 @@ namespace AIDA64
                             var devInst = devInfo.Properties["System.Devices.DeviceInstanceId"].ToString(); // NO-LOCALIZE
                             if (devInst != null)
                             {
-                                var teensyCheck = await PnpObject.FindAllAsync(PnpObjectType.Device, new string[] { "System.ItemNameDisplay", "System.Devices.HardwareIds" }, "System.Devices.DeviceInstanceId:=\"" + (string)devInst + "\""); // NO-LOCALIZE
-                                var foundDevice = from d in teensyCheck
+                                var pnpDevices = await PnpObject.FindAllAsync(PnpObjectType.Device, new string[] { "System.ItemNameDisplay", "System.Devices.HardwareIds" }, "System.Devices.DeviceInstanceId:=\"" + (string)devInst + "\""); // NO-LOCALIZE
+                                var foundDevices = from d in pnpDevices
                                                   where (IReadOnlyDictionary<string, object>)d.Properties != null &&
                                                   ((IReadOnlyDictionary<string, object>)d.Properties).Any()
                                                   select d;
 
-                                foreach (var device in foundDevice)
+                                foreach (var device in foundDevices)
                                 {
                                     string devName = device.Properties["System.ItemNameDisplay"].ToString().Trim(); // NO-LOCALIZE
                                     object[] hardwareID = (string[])(device.Properties["System.Devices.HardwareIds"]); // NO-LOCALIZE
@@ -499,13 +499,13 @@ namespace AIDA64
                             var devInst = devInfo.Properties["System.Devices.DeviceInstanceId"].ToString(); // NO-LOCALIZE
                             if (devInst != null)
                             {
-                                var teensyCheck = await PnpObject.FindAllAsync(PnpObjectType.Device, new string[] { "System.Devices.HardwareIds" }, "System.Devices.DeviceInstanceId:=\"" + (string)devInst + "\""); // NO-LOCALIZE
-                                var foundDevice = from d in teensyCheck
+                                var pnpDevices = await PnpObject.FindAllAsync(PnpObjectType.Device, new string[] { "System.Devices.HardwareIds" }, "System.Devices.DeviceInstanceId:=\"" + (string)devInst + "\""); // NO-LOCALIZE
+                                var foundDevices = from d in pnpDevices
                                                   where (IReadOnlyDictionary<string, object>)d.Properties != null &&
                                                   ((IReadOnlyDictionary<string, object>)d.Properties).Any()
                                                   select d;
 
-                                foreach (var device in foundDevice)
+                                foreach (var device in foundDevices)
                                 {
                                     object[] hardwareID = (string[])(device.Properties["System.Devices.HardwareIds"]); // NO-LOCALIZE
 

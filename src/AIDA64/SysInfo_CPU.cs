@@ -37,9 +37,9 @@ namespace AIDA64
             {
                 case 1: // AMD
                     {
-                        long cpuidRev1 = cpuidRev & 0xfffffff0;
+                        long cpuidFamModel = cpuidRev & 0xfffffff0;
 
-                        switch (cpuidRev1)
+                        switch (cpuidFamModel)
                         {
                             case 0x600:
                             case 0x610:
@@ -145,9 +145,9 @@ namespace AIDA64
 
                 case 2: // Intel
                     {
-                        long cpuidRev1 = cpuidRev & 0xfffffff0;
+                        long cpuidFamModel = cpuidRev & 0xfffffff0;
 
-                        switch (cpuidRev1)
+                        switch (cpuidFamModel)
                         {
                             case 0x600:
                             case 0x610:
@@ -243,9 +243,9 @@ namespace AIDA64
 
                 case 4: // VIA
                     {
-                        long cpuidRev1 = cpuidRev & 0xfffffff0;
+                        long cpuidFamModel = cpuidRev & 0xfffffff0;
 
-                        switch (cpuidRev1)
+                        switch (cpuidFamModel)
                         {
                             case 0x660:
                                 return 180;
@@ -277,9 +277,9 @@ namespace AIDA64
             {
                 case 1: // AMD
                     {
-                        long cpuidRev1 = cpuidRev & 0xfffffff0;
+                        long cpuidFamModel = cpuidRev & 0xfffffff0;
 
-                        switch (cpuidRev1)
+                        switch (cpuidFamModel)
                         {
                             case 0x610:
                                 return "Argon, K7";
@@ -367,9 +367,9 @@ namespace AIDA64
 
                 case 2: // Intel
                     {
-                        long cpuidRev1 = cpuidRev & 0xfffffff0;
+                        long cpuidFamModel = cpuidRev & 0xfffffff0;
 
-                        switch (cpuidRev1)
+                        switch (cpuidFamModel)
                         {
                             case 0x600:
                             case 0x610:
@@ -491,9 +491,9 @@ namespace AIDA64
 
                 case 4: // VIA
                     {
-                        long cpuidRev1 = cpuidRev & 0xfffffff0;
+                        long cpuidFamModel = cpuidRev & 0xfffffff0;
 
-                        switch (cpuidRev1)
+                        switch (cpuidFamModel)
                         {
                             case 0x660:
                                 return "WinChip 5A, Samuel";
@@ -535,9 +535,9 @@ namespace AIDA64
             {
                 case 1: // AMD
                     {
-                        long cpuidRev1 = cpuidRev & 0xfffffff0;
+                        long cpuidFamModel = cpuidRev & 0xfffffff0;
 
-                        switch (cpuidRev1)
+                        switch (cpuidFamModel)
                         {
                             case 0x300F00:
                             case 0x300F10:
@@ -564,9 +564,9 @@ namespace AIDA64
 
                 case 2: // Intel
                     {
-                        long cpuidRev1 = cpuidRev & 0xfffffff0;
+                        long cpuidFamModel = cpuidRev & 0xfffffff0;
 
-                        switch (cpuidRev1)
+                        switch (cpuidFamModel)
                         {
                             case 0x106C0:
                             case 0x20660:
@@ -744,8 +744,8 @@ namespace AIDA64
                                 var ident = key2.GetValue(null) as string;
                                 if (ident != null) name = ident;
 
-                                var proc2 = key2.GetValue("~MHz");
-                                if (proc2 is int) proc = (int)proc2;
+                                var mhz = key2.GetValue("~MHz");
+                                if (mhz is int) proc = (int)mhz;
                             }
                         }
                     }

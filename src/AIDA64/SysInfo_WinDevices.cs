@@ -102,7 +102,7 @@ namespace AIDA64
                 var cpuNameObject = pnpObject.Properties[PnPItemNameDisplayKey];
                 if (cpuNameObject != null) thisCPUinfo.CPUNameStr = cpuNameObject.ToString();
 
-                Int32 hashedValue = int.MinValue;
+                Int32 manufID = int.MinValue;
 
                 var deviceInstanceObject = pnpObject.Properties[PnPDeviceInstanceIdKey];
 
@@ -112,25 +112,25 @@ namespace AIDA64
 
                     if (thisCPUinfo.DevID.StartsWith(@"ACPI\GenuineIntel"))
                     {
-                        hashedValue = 2;
+                        manufID = 2;
                     }
                     else if (thisCPUinfo.DevID.StartsWith(@"ACPI\AuthenticAMD"))
                     {
-                        hashedValue = 1;
+                        manufID = 1;
                     }
                     else if (thisCPUinfo.DevID.StartsWith(@"ACPI\Qualcomm"))
                     {
-                        hashedValue = 3;
+                        manufID = 3;
                     }
                     else if (thisCPUinfo.DevID.StartsWith(@"ACPI\CentaurHauls"))
                     {
-                        hashedValue = 4;
+                        manufID = 4;
                     }
                 }
 
-                if (int.MinValue != hashedValue)
+                if (int.MinValue != manufID)
                 {
-                    thisCPUinfo.CPUManufID = hashedValue;
+                    thisCPUinfo.CPUManufID = manufID;
                 }
 
                 if (thisCPUinfo.CPUNameStr != null) return thisCPUinfo;
