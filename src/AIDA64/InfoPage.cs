@@ -257,7 +257,6 @@ namespace AIDA64
 
                 try
                 {
-                    var id = devInfo.Id;
                     result += "ecdi.Id: " + devInfo.Id + "\n";
                 }
                 catch { }
@@ -293,7 +292,7 @@ namespace AIDA64
                 try
                 {
                     uint ProductInfo = 0;
-                    bool ret = SysInfo.GetProductInfo((uint)6,(uint)3,(uint)0,(uint)0, out ProductInfo);
+                    bool ret = SysInfo.GetProductInfo(6, 3, 0, 0, out ProductInfo);
                     if (ret)
                         result += string.Format("GetProductInfo(6,3): {0:X}h", ProductInfo) + "\n";
                 }
@@ -302,7 +301,7 @@ namespace AIDA64
                 try
                 {
                     uint ProductInfo = 0;
-                    bool ret = SysInfo.GetProductInfo((uint)10, (uint)0, (uint)0, (uint)0, out ProductInfo);
+                    bool ret = SysInfo.GetProductInfo(10, 0, 0, 0, out ProductInfo);
                     if (ret)
                         result += string.Format("GetProductInfo(10,0): {0:X}h", ProductInfo) + "\n";
                 }

@@ -332,7 +332,7 @@ namespace AIDA64
                                     string minExp = (videoRecorder.VideoDeviceController.ExposureControl.Min.TotalSeconds).ToString("F10", CultureInfo.InvariantCulture).TrimEnd('0').TrimEnd('.'); // NO-LOCALIZE
                                     string maxExp = (videoRecorder.VideoDeviceController.ExposureControl.Max.TotalSeconds).ToString("F10", CultureInfo.InvariantCulture).TrimEnd('0').TrimEnd('.'); // NO-LOCALIZE
 
-                                    addListItem("Min / Max Exposure Time", string.Format("{0} / {1} sec", "" + minExp, "" + maxExp), 0, camPosName);
+                                    addListItem("Min / Max Exposure Time", string.Format("{0} / {1} sec", minExp, maxExp), 0, camPosName);
                                 }
                                 else
                                 {
@@ -418,10 +418,10 @@ namespace AIDA64
                             var devInst = devInfo.Properties["System.Devices.DeviceInstanceId"].ToString(); // NO-LOCALIZE
                             if (devInst != null)
                             {
-                                var pnpDevices = await PnpObject.FindAllAsync(PnpObjectType.Device, new string[] { "System.ItemNameDisplay", "System.Devices.HardwareIds" }, "System.Devices.DeviceInstanceId:=\"" + (string)devInst + "\""); // NO-LOCALIZE
+                                var pnpDevices = await PnpObject.FindAllAsync(PnpObjectType.Device, new string[] { "System.ItemNameDisplay", "System.Devices.HardwareIds" }, "System.Devices.DeviceInstanceId:=\"" + devInst + "\""); // NO-LOCALIZE
                                 var foundDevices = from d in pnpDevices
-                                                  where (IReadOnlyDictionary<string, object>)d.Properties != null &&
-                                                  ((IReadOnlyDictionary<string, object>)d.Properties).Any()
+                                                  where d.Properties != null &&
+                                                  d.Properties.Any()
                                                   select d;
 
                                 foreach (var device in foundDevices)
@@ -459,10 +459,10 @@ namespace AIDA64
                             var devInst = devInfo.Properties["System.Devices.DeviceInstanceId"].ToString(); // NO-LOCALIZE
                             if (devInst != null)
                             {
-                                var pnpDevices = await PnpObject.FindAllAsync(PnpObjectType.Device, new string[] { "System.ItemNameDisplay", "System.Devices.HardwareIds" }, "System.Devices.DeviceInstanceId:=\"" + (string)devInst + "\""); // NO-LOCALIZE
+                                var pnpDevices = await PnpObject.FindAllAsync(PnpObjectType.Device, new string[] { "System.ItemNameDisplay", "System.Devices.HardwareIds" }, "System.Devices.DeviceInstanceId:=\"" + devInst + "\""); // NO-LOCALIZE
                                 var foundDevices = from d in pnpDevices
-                                                  where (IReadOnlyDictionary<string, object>)d.Properties != null &&
-                                                  ((IReadOnlyDictionary<string, object>)d.Properties).Any()
+                                                  where d.Properties != null &&
+                                                  d.Properties.Any()
                                                   select d;
 
                                 foreach (var device in foundDevices)
@@ -499,10 +499,10 @@ namespace AIDA64
                             var devInst = devInfo.Properties["System.Devices.DeviceInstanceId"].ToString(); // NO-LOCALIZE
                             if (devInst != null)
                             {
-                                var pnpDevices = await PnpObject.FindAllAsync(PnpObjectType.Device, new string[] { "System.Devices.HardwareIds" }, "System.Devices.DeviceInstanceId:=\"" + (string)devInst + "\""); // NO-LOCALIZE
+                                var pnpDevices = await PnpObject.FindAllAsync(PnpObjectType.Device, new string[] { "System.Devices.HardwareIds" }, "System.Devices.DeviceInstanceId:=\"" + devInst + "\""); // NO-LOCALIZE
                                 var foundDevices = from d in pnpDevices
-                                                  where (IReadOnlyDictionary<string, object>)d.Properties != null &&
-                                                  ((IReadOnlyDictionary<string, object>)d.Properties).Any()
+                                                  where d.Properties != null &&
+                                                  d.Properties.Any()
                                                   select d;
 
                                 foreach (var device in foundDevices)
@@ -535,9 +535,7 @@ namespace AIDA64
         {
             await populatePage();
 
-            string reportPage = await base.reportPage(hidePrivate);
-
-            return reportPage;
+            return await base.reportPage(hidePrivate);
         }
     }
 }

@@ -27,8 +27,8 @@ namespace AIDA64
                 if (SysInfo.isPhoneDevice() && disp != null)
                 {
                     double rawPixelsPerViewPixel = disp.RawPixelsPerViewPixel;
-                    int width = (int)Math.Round((double)screenBounds.Width * rawPixelsPerViewPixel);
-                    int height = (int)Math.Round((double)screenBounds.Height * rawPixelsPerViewPixel);
+                    int width = (int)Math.Round(screenBounds.Width * rawPixelsPerViewPixel);
+                    int height = (int)Math.Round(screenBounds.Height * rawPixelsPerViewPixel);
                     float dpiX = disp.RawDpiX;
                     float dpiY = disp.RawDpiY;
 

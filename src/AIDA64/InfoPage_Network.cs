@@ -18,30 +18,23 @@ namespace AIDA64
 
         private string bpsToStr(UInt64 bps)
         {
-            string s;
-
             if (bps % (1000UL * 1000UL * 1000UL) == 0)
             {
-                s = (bps / (1000UL * 1000UL * 1000UL)) + " Gbps";
-                return s;
+                return (bps / (1000UL * 1000UL * 1000UL)) + " Gbps";
             }
             if (bps % (1000UL * 1000UL) == 0)
             {
-                s = (bps / (1000UL * 1000UL)) + " Mbps";
-                return s;
+                return (bps / (1000UL * 1000UL)) + " Mbps";
             }
             if (bps >= (1000UL * 1000UL * 1000UL))
             {
-                s = string.Format("{0,0:0.0} Gbps", ((double)bps / (1000UL * 1000UL * 1000UL)));
-                return s;
+                return string.Format("{0,0:0.0} Gbps", ((double)bps / (1000UL * 1000UL * 1000UL)));
             }
             if (bps >= (1000UL * 1000UL))
             {
-                s = string.Format("{0,0:0.0} Mbps", ((double)bps / (1000UL * 1000UL)));
-                return s;
+                return string.Format("{0,0:0.0} Mbps", ((double)bps / (1000UL * 1000UL)));
             }
-            s = (bps / 1000UL) + " Kbps";
-            return s;
+            return (bps / 1000UL) + " Kbps";
         }
 
         public void prePopulatePage()

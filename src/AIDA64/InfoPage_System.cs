@@ -174,8 +174,7 @@ namespace AIDA64
 
                 try
                 {
-                    Guid g = devInfo.Id;
-                    this.addListItem("Device ID", g.ToString());
+                    this.addListItem("Device ID", devInfo.Id.ToString());
                 }
                 catch
                 { }
