@@ -113,8 +113,8 @@ namespace AIDA64
 
                             // Get the MediaStreamProperties
                             var videoProperties = (from x in videoRecorder.VideoDeviceController.GetAvailableMediaStreamProperties(MediaStreamType.VideoRecord)
-                                                    let properties = x as VideoEncodingProperties
-                                                    select properties).ToList();
+                                                   let properties = x as VideoEncodingProperties
+                                                   select properties).ToList();
 
                             // Find the highest supported video resolution and speed
                             if (videoProperties != null)
@@ -420,9 +420,9 @@ namespace AIDA64
                             {
                                 var pnpDevices = await PnpObject.FindAllAsync(PnpObjectType.Device, new string[] { "System.ItemNameDisplay", "System.Devices.HardwareIds" }, "System.Devices.DeviceInstanceId:=\"" + devInst + "\""); // NO-LOCALIZE
                                 var foundDevices = from d in pnpDevices
-                                                  where d.Properties != null &&
-                                                  d.Properties.Any()
-                                                  select d;
+                                                   where d.Properties != null &&
+                                                   d.Properties.Any()
+                                                   select d;
 
                                 foreach (var device in foundDevices)
                                 {
@@ -461,9 +461,9 @@ namespace AIDA64
                             {
                                 var pnpDevices = await PnpObject.FindAllAsync(PnpObjectType.Device, new string[] { "System.ItemNameDisplay", "System.Devices.HardwareIds" }, "System.Devices.DeviceInstanceId:=\"" + devInst + "\""); // NO-LOCALIZE
                                 var foundDevices = from d in pnpDevices
-                                                  where d.Properties != null &&
-                                                  d.Properties.Any()
-                                                  select d;
+                                                   where d.Properties != null &&
+                                                   d.Properties.Any()
+                                                   select d;
 
                                 foreach (var device in foundDevices)
                                 {
@@ -501,9 +501,9 @@ namespace AIDA64
                             {
                                 var pnpDevices = await PnpObject.FindAllAsync(PnpObjectType.Device, new string[] { "System.Devices.HardwareIds" }, "System.Devices.DeviceInstanceId:=\"" + devInst + "\""); // NO-LOCALIZE
                                 var foundDevices = from d in pnpDevices
-                                                  where d.Properties != null &&
-                                                  d.Properties.Any()
-                                                  select d;
+                                                   where d.Properties != null &&
+                                                   d.Properties.Any()
+                                                   select d;
 
                                 foreach (var device in foundDevices)
                                 {
