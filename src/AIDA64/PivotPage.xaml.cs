@@ -174,8 +174,8 @@ namespace AIDA64
             infoPage_Network.prePopulatePage();
 
             networkItems = new ObservableCollection<SampleDataItem>();
-            InfoPage_Network infoPage_Network1 = new InfoPage_Network(networkItems);
-            await infoPage_Network1.populatePage();
+            InfoPage_Network populatedInfoPage_Network = new InfoPage_Network(networkItems);
+            await populatedInfoPage_Network.populatePage();
 
             if (networkItems.Count > 0 && networkItems[0].Group != null)
             {
@@ -215,8 +215,8 @@ namespace AIDA64
             infoPage_Devices.prePopulatePage();
 
             devicesItems = new ObservableCollection<SampleDataItem>();
-            InfoPage_Devices infoPage_Devices1 = new InfoPage_Devices(devicesItems);
-            await infoPage_Devices1.populatePage();
+            InfoPage_Devices populatedInfoPage_Devices = new InfoPage_Devices(devicesItems);
+            await populatedInfoPage_Devices.populatePage();
 
             if (devicesItems.Count > 0 && devicesItems[0].Group != null)
             {

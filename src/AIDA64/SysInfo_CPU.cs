@@ -737,14 +737,14 @@ namespace AIDA64
                 {
                     if (key != null)
                     {
-                        using (var key2 = key.OpenSubKey("PROCESSOR_IDENTIFIER"))
+                        using (var identifierKey = key.OpenSubKey("PROCESSOR_IDENTIFIER"))
                         {
-                            if (key2 != null)
+                            if (identifierKey != null)
                             {
-                                var ident = key2.GetValue(null) as string;
+                                var ident = identifierKey.GetValue(null) as string;
                                 if (ident != null) name = ident;
 
-                                var mhz = key2.GetValue("~MHz");
+                                var mhz = identifierKey.GetValue("~MHz");
                                 if (mhz is int) proc = (int)mhz;
                             }
                         }
