@@ -282,40 +282,40 @@ namespace AIDA64 {
 
                 case 3: return "Intel Core i5-3317U";
 
-                case 1001: return "Qualcomm Snapdragon S4 Plus (APQ8060A)";
-                case 1002: return "Qualcomm Snapdragon S4 Plus (MSM8227)";
-                case 1003: return "Qualcomm Snapdragon S4 Plus (MSM8230)";
-                case 1004: return "Qualcomm Snapdragon S4 Plus (MSM8260A)";
-                case 1005: return "Qualcomm Snapdragon S4 Plus (MSM8260A/MSM8660A)";
-                case 1006: return "Qualcomm Snapdragon S4 Plus (MSM8260A/MSM8960)";
-                case 1007: return "Qualcomm Snapdragon S4 Plus (MSM8627)";
-                case 1008: return "Qualcomm Snapdragon S4 Plus (MSM8960)";
-                case 1009: return "Qualcomm Snapdragon S4 Plus (MSM8960A)";
-                case 1010: return "Qualcomm Snapdragon S4 Pro (MSM8960T)";
-                case 1011: return "Qualcomm Snapdragon 200 (MSM8210)";
-                case 1012: return "Qualcomm Snapdragon 200 (MSM8212)";
-                case 1013: return "Qualcomm Snapdragon 210 (MSM8209)";
-                case 1014: return "Qualcomm Snapdragon 210 (MSM8909)";
-                case 1015: return "Qualcomm Snapdragon 212 (MSM8909v2)";
-                case 1016: return "Qualcomm Snapdragon 400 (MSM8226)";
-                case 1017: return "Qualcomm Snapdragon 400 (MSM8226/MSM8926)";
-                case 1018: return "Qualcomm Snapdragon 400 (MSM8230)";
-                case 1019: return "Qualcomm Snapdragon 400 (MSM8230AB)";
-                case 1020: return "Qualcomm Snapdragon 400 (MSM8926)";
-                case 1021: return "Qualcomm Snapdragon 400 (MSM8930)";
-                case 1022: return "Qualcomm Snapdragon 400 (MSM8930AA)";
-                case 1023: return "Qualcomm Snapdragon 400 (MSM8930AB)";
-                case 1024: return "Qualcomm Snapdragon 410 (MSM8916)";
-                case 1025: return "Qualcomm Snapdragon 800 (MSM8974)";
-                case 1026: return "Qualcomm Snapdragon 800 (MSM8974AA)";
-                case 1027: return "Qualcomm Snapdragon 801 (MSM8974AB)";
-                case 1028: return "Qualcomm Snapdragon 801 (MSM8974AC)";
-                case 1029: return "Qualcomm Snapdragon 808 (MSM8992)";
-                case 1030: return "Qualcomm Snapdragon 810 (MSM8994)";
-                case 1031: return "Qualcomm Snapdragon 820 (MSM8996)";
+                case SOC_SNAP_S4_PLUS_APQ8060A: return "Qualcomm Snapdragon S4 Plus (APQ8060A)";
+                case SOC_SNAP_S4_PLUS_MSM8227: return "Qualcomm Snapdragon S4 Plus (MSM8227)";
+                case SOC_SNAP_S4_PLUS_MSM8230: return "Qualcomm Snapdragon S4 Plus (MSM8230)";
+                case SOC_SNAP_S4_PLUS_MSM8260A: return "Qualcomm Snapdragon S4 Plus (MSM8260A)";
+                case SOC_SNAP_S4_PLUS_MSM8260A_MSM8660A: return "Qualcomm Snapdragon S4 Plus (MSM8260A/MSM8660A)";
+                case SOC_SNAP_S4_PLUS_MSM8260A_MSM8960: return "Qualcomm Snapdragon S4 Plus (MSM8260A/MSM8960)";
+                case SOC_SNAP_S4_PLUS_MSM8627: return "Qualcomm Snapdragon S4 Plus (MSM8627)";
+                case SOC_SNAP_S4_PLUS_MSM8960: return "Qualcomm Snapdragon S4 Plus (MSM8960)";
+                case SOC_SNAP_S4_PLUS_MSM8960A: return "Qualcomm Snapdragon S4 Plus (MSM8960A)";
+                case SOC_SNAP_S4_PRO_MSM8960T: return "Qualcomm Snapdragon S4 Pro (MSM8960T)";
+                case SOC_SNAP_200_MSM8210: return "Qualcomm Snapdragon 200 (MSM8210)";
+                case SOC_SNAP_200_MSM8212: return "Qualcomm Snapdragon 200 (MSM8212)";
+                case SOC_SNAP_210_MSM8209: return "Qualcomm Snapdragon 210 (MSM8209)";
+                case SOC_SNAP_210_MSM8909: return "Qualcomm Snapdragon 210 (MSM8909)";
+                case SOC_SNAP_212_MSM8909V2: return "Qualcomm Snapdragon 212 (MSM8909v2)";
+                case SOC_SNAP_400_MSM8226: return "Qualcomm Snapdragon 400 (MSM8226)";
+                case SOC_SNAP_400_MSM8226_MSM8926: return "Qualcomm Snapdragon 400 (MSM8226/MSM8926)";
+                case SOC_SNAP_400_MSM8230: return "Qualcomm Snapdragon 400 (MSM8230)";
+                case SOC_SNAP_400_MSM8230AB: return "Qualcomm Snapdragon 400 (MSM8230AB)";
+                case SOC_SNAP_400_MSM8926: return "Qualcomm Snapdragon 400 (MSM8926)";
+                case SOC_SNAP_400_MSM8930: return "Qualcomm Snapdragon 400 (MSM8930)";
+                case SOC_SNAP_400_MSM8930AA: return "Qualcomm Snapdragon 400 (MSM8930AA)";
+                case SOC_SNAP_400_MSM8930AB: return "Qualcomm Snapdragon 400 (MSM8930AB)";
+                case SOC_SNAP_410_MSM8916: return "Qualcomm Snapdragon 410 (MSM8916)";
+                case SOC_SNAP_800_MSM8974: return "Qualcomm Snapdragon 800 (MSM8974)";
+                case SOC_SNAP_800_MSM8974AA: return "Qualcomm Snapdragon 800 (MSM8974AA)";
+                case SOC_SNAP_801_MSM8974AB: return "Qualcomm Snapdragon 801 (MSM8974AB)";
+                case SOC_SNAP_801_MSM8974AC: return "Qualcomm Snapdragon 801 (MSM8974AC)";
+                case SOC_SNAP_808_MSM8992: return "Qualcomm Snapdragon 808 (MSM8992)";
+                case SOC_SNAP_810_MSM8994: return "Qualcomm Snapdragon 810 (MSM8994)";
+                case SOC_SNAP_820_MSM8996: return "Qualcomm Snapdragon 820 (MSM8996)";
 
-                case 2001: return "nVIDIA Tegra 3 (T30)";
-                case 2002: return "nVIDIA Tegra 4 (T114)";
+                case SOC_TEGRA_3_T30: return "nVIDIA Tegra 3 (T30)";
+                case SOC_TEGRA_4_T114: return "nVIDIA Tegra 4 (T114)";
 
                 default: return null;
             }
@@ -327,45 +327,45 @@ namespace AIDA64 {
         /// <returns>SoC Process</returns>
         internal static Int32 getSoCProcess(Int32 socMdl) {
             switch (socMdl) {
-                case 1001: // Qualcomm Snapdragon S4 Plus (APQ8060A)
-                case 1002: // Qualcomm Snapdragon S4 Plus (MSM8227)
-                case 1003: // Qualcomm Snapdragon S4 Plus (MSM8230)
-                case 1004: // Qualcomm Snapdragon S4 Plus (MSM8260A)
-                case 1005: // Qualcomm Snapdragon S4 Plus (MSM8260A/MSM8660A)
-                case 1006: // Qualcomm Snapdragon S4 Plus (MSM8260A/MSM8960)
-                case 1007: // Qualcomm Snapdragon S4 Plus (MSM8627)
-                case 1008: // Qualcomm Snapdragon S4 Plus (MSM8960)
-                case 1009: // Qualcomm Snapdragon S4 Plus (MSM8960A)
-                case 1010: // Qualcomm Snapdragon S4 Pro (MSM8960T)
-                case 1011: // Qualcomm Snapdragon 200 (MSM8210)
-                case 1012: // Qualcomm Snapdragon 200 (MSM8212)
-                case 1013: // Qualcomm Snapdragon 210 (MSM8209)
-                case 1014: // Qualcomm Snapdragon 210 (MSM8909)
-                case 1015: // Qualcomm Snapdragon 212 (MSM8909v2)
-                case 1016: // Qualcomm Snapdragon 400 (MSM8226)
-                case 1017: // Qualcomm Snapdragon 400 (MSM8226/MSM8926)
-                case 1018: // Qualcomm Snapdragon 400 (MSM8230)
-                case 1019: // Qualcomm Snapdragon 400 (MSM8230AB)
-                case 1020: // Qualcomm Snapdragon 400 (MSM8926)
-                case 1021: // Qualcomm Snapdragon 400 (MSM8930)
-                case 1022: // Qualcomm Snapdragon 400 (MSM8930AA)
-                case 1023: // Qualcomm Snapdragon 400 (MSM8930AB)
-                case 1024: // Qualcomm Snapdragon 410 (MSM8916)
-                case 1025: // Qualcomm Snapdragon 800 (MSM8974)
-                case 1026: // Qualcomm Snapdragon 800 (MSM8974AA)
-                case 1027: // Qualcomm Snapdragon 801 (MSM8974AB)
-                case 1028: // Qualcomm Snapdragon 801 (MSM8974AC)
+                case SOC_SNAP_S4_PLUS_APQ8060A: // Qualcomm Snapdragon S4 Plus (APQ8060A)
+                case SOC_SNAP_S4_PLUS_MSM8227: // Qualcomm Snapdragon S4 Plus (MSM8227)
+                case SOC_SNAP_S4_PLUS_MSM8230: // Qualcomm Snapdragon S4 Plus (MSM8230)
+                case SOC_SNAP_S4_PLUS_MSM8260A: // Qualcomm Snapdragon S4 Plus (MSM8260A)
+                case SOC_SNAP_S4_PLUS_MSM8260A_MSM8660A: // Qualcomm Snapdragon S4 Plus (MSM8260A/MSM8660A)
+                case SOC_SNAP_S4_PLUS_MSM8260A_MSM8960: // Qualcomm Snapdragon S4 Plus (MSM8260A/MSM8960)
+                case SOC_SNAP_S4_PLUS_MSM8627: // Qualcomm Snapdragon S4 Plus (MSM8627)
+                case SOC_SNAP_S4_PLUS_MSM8960: // Qualcomm Snapdragon S4 Plus (MSM8960)
+                case SOC_SNAP_S4_PLUS_MSM8960A: // Qualcomm Snapdragon S4 Plus (MSM8960A)
+                case SOC_SNAP_S4_PRO_MSM8960T: // Qualcomm Snapdragon S4 Pro (MSM8960T)
+                case SOC_SNAP_200_MSM8210: // Qualcomm Snapdragon 200 (MSM8210)
+                case SOC_SNAP_200_MSM8212: // Qualcomm Snapdragon 200 (MSM8212)
+                case SOC_SNAP_210_MSM8209: // Qualcomm Snapdragon 210 (MSM8209)
+                case SOC_SNAP_210_MSM8909: // Qualcomm Snapdragon 210 (MSM8909)
+                case SOC_SNAP_212_MSM8909V2: // Qualcomm Snapdragon 212 (MSM8909v2)
+                case SOC_SNAP_400_MSM8226: // Qualcomm Snapdragon 400 (MSM8226)
+                case SOC_SNAP_400_MSM8226_MSM8926: // Qualcomm Snapdragon 400 (MSM8226/MSM8926)
+                case SOC_SNAP_400_MSM8230: // Qualcomm Snapdragon 400 (MSM8230)
+                case SOC_SNAP_400_MSM8230AB: // Qualcomm Snapdragon 400 (MSM8230AB)
+                case SOC_SNAP_400_MSM8926: // Qualcomm Snapdragon 400 (MSM8926)
+                case SOC_SNAP_400_MSM8930: // Qualcomm Snapdragon 400 (MSM8930)
+                case SOC_SNAP_400_MSM8930AA: // Qualcomm Snapdragon 400 (MSM8930AA)
+                case SOC_SNAP_400_MSM8930AB: // Qualcomm Snapdragon 400 (MSM8930AB)
+                case SOC_SNAP_410_MSM8916: // Qualcomm Snapdragon 410 (MSM8916)
+                case SOC_SNAP_800_MSM8974: // Qualcomm Snapdragon 800 (MSM8974)
+                case SOC_SNAP_800_MSM8974AA: // Qualcomm Snapdragon 800 (MSM8974AA)
+                case SOC_SNAP_801_MSM8974AB: // Qualcomm Snapdragon 801 (MSM8974AB)
+                case SOC_SNAP_801_MSM8974AC: // Qualcomm Snapdragon 801 (MSM8974AC)
                     return 28;
                 
-                case 1029: // Qualcomm Snapdragon 808 (MSM8992)
-                case 1030: // Qualcomm Snapdragon 810 (MSM8994)
+                case SOC_SNAP_808_MSM8992: // Qualcomm Snapdragon 808 (MSM8992)
+                case SOC_SNAP_810_MSM8994: // Qualcomm Snapdragon 810 (MSM8994)
                     return 20;
 
-                case 1031: // Qualcomm Snapdragon 820 (MSM8996)
+                case SOC_SNAP_820_MSM8996: // Qualcomm Snapdragon 820 (MSM8996)
                     return 14;
 
-                case 2001: return 40; // nVIDIA Tegra 3 (T30)
-                case 2002: return 28; // nVIDIA Tegra 4 (T114)
+                case SOC_TEGRA_3_T30: return 40; // nVIDIA Tegra 3 (T30)
+                case SOC_TEGRA_4_T114: return 28; // nVIDIA Tegra 4 (T114)
 
                 case 1: case 2: return 14; // Intel Atom x5-Z8300 / x7-Z8700
                 case 3: return 22; // Intel Core i5-3317U
@@ -383,57 +383,57 @@ namespace AIDA64 {
                 case 2: // Intel Atom x7-Z8700
                     return "Intel Airmont";
 
-                case 1001: // Qualcomm Snapdragon S4 Plus (APQ8060A)
-                case 1002: // Qualcomm Snapdragon S4 Plus (MSM8227)
-                case 1003: // Qualcomm Snapdragon S4 Plus (MSM8230)
-                case 1004: // Qualcomm Snapdragon S4 Plus (MSM8260A)
-                case 1005: // Qualcomm Snapdragon S4 Plus (MSM8260A/MSM8660A)
-                case 1006: // Qualcomm Snapdragon S4 Plus (MSM8260A/MSM8960)
-                case 1007: // Qualcomm Snapdragon S4 Plus (MSM8627)
-                case 1008: // Qualcomm Snapdragon S4 Plus (MSM8960)
-                case 1009: // Qualcomm Snapdragon S4 Plus (MSM8960A)
-                case 1010: // Qualcomm Snapdragon S4 Pro (MSM8960T)
+                case SOC_SNAP_S4_PLUS_APQ8060A: // Qualcomm Snapdragon S4 Plus (APQ8060A)
+                case SOC_SNAP_S4_PLUS_MSM8227: // Qualcomm Snapdragon S4 Plus (MSM8227)
+                case SOC_SNAP_S4_PLUS_MSM8230: // Qualcomm Snapdragon S4 Plus (MSM8230)
+                case SOC_SNAP_S4_PLUS_MSM8260A: // Qualcomm Snapdragon S4 Plus (MSM8260A)
+                case SOC_SNAP_S4_PLUS_MSM8260A_MSM8660A: // Qualcomm Snapdragon S4 Plus (MSM8260A/MSM8660A)
+                case SOC_SNAP_S4_PLUS_MSM8260A_MSM8960: // Qualcomm Snapdragon S4 Plus (MSM8260A/MSM8960)
+                case SOC_SNAP_S4_PLUS_MSM8627: // Qualcomm Snapdragon S4 Plus (MSM8627)
+                case SOC_SNAP_S4_PLUS_MSM8960: // Qualcomm Snapdragon S4 Plus (MSM8960)
+                case SOC_SNAP_S4_PLUS_MSM8960A: // Qualcomm Snapdragon S4 Plus (MSM8960A)
+                case SOC_SNAP_S4_PRO_MSM8960T: // Qualcomm Snapdragon S4 Pro (MSM8960T)
                     return "Qualcomm Krait";
 
-                case 1011: // Qualcomm Snapdragon 200 (MSM8210)
-                case 1012: // Qualcomm Snapdragon 200 (MSM8212)
-                case 1013: // Qualcomm Snapdragon 210 (MSM8209)
-                case 1014: // Qualcomm Snapdragon 210 (MSM8909)
-                case 1015: // Qualcomm Snapdragon 212 (MSM8909v2)
-                case 1016: // Qualcomm Snapdragon 400 (MSM8226)
-                case 1017: // Qualcomm Snapdragon 400 (MSM8226/MSM8926)
-                case 1020: // Qualcomm Snapdragon 400 (MSM8926)
+                case SOC_SNAP_200_MSM8210: // Qualcomm Snapdragon 200 (MSM8210)
+                case SOC_SNAP_200_MSM8212: // Qualcomm Snapdragon 200 (MSM8212)
+                case SOC_SNAP_210_MSM8209: // Qualcomm Snapdragon 210 (MSM8209)
+                case SOC_SNAP_210_MSM8909: // Qualcomm Snapdragon 210 (MSM8909)
+                case SOC_SNAP_212_MSM8909V2: // Qualcomm Snapdragon 212 (MSM8909v2)
+                case SOC_SNAP_400_MSM8226: // Qualcomm Snapdragon 400 (MSM8226)
+                case SOC_SNAP_400_MSM8226_MSM8926: // Qualcomm Snapdragon 400 (MSM8226/MSM8926)
+                case SOC_SNAP_400_MSM8926: // Qualcomm Snapdragon 400 (MSM8926)
                     return "ARM Cortex-A7";
 
-                case 1018: // Qualcomm Snapdragon 400 (MSM8230)
-                case 1019: // Qualcomm Snapdragon 400 (MSM8230AB)
-                case 1021: // Qualcomm Snapdragon 400 (MSM8930)
+                case SOC_SNAP_400_MSM8230: // Qualcomm Snapdragon 400 (MSM8230)
+                case SOC_SNAP_400_MSM8230AB: // Qualcomm Snapdragon 400 (MSM8230AB)
+                case SOC_SNAP_400_MSM8930: // Qualcomm Snapdragon 400 (MSM8930)
                     return "Qualcomm Krait 200";
 
-                case 1022: // Qualcomm Snapdragon 400 (MSM8930AA)
-                case 1023: // Qualcomm Snapdragon 400 (MSM8930AB)
+                case SOC_SNAP_400_MSM8930AA: // Qualcomm Snapdragon 400 (MSM8930AA)
+                case SOC_SNAP_400_MSM8930AB: // Qualcomm Snapdragon 400 (MSM8930AB)
                     return "Qualcomm Krait 300";
 
-                case 1024: // Qualcomm Snapdragon 410 (MSM8916)
+                case SOC_SNAP_410_MSM8916: // Qualcomm Snapdragon 410 (MSM8916)
                     return "ARM Cortex-A53";
 
-                case 1025: // Qualcomm Snapdragon 800 (MSM8974)
-                case 1026: // Qualcomm Snapdragon 800 (MSM8974AA)
-                case 1027: // Qualcomm Snapdragon 801 (MSM8974AB)
-                case 1028: // Qualcomm Snapdragon 801 (MSM8974AC)
+                case SOC_SNAP_800_MSM8974: // Qualcomm Snapdragon 800 (MSM8974)
+                case SOC_SNAP_800_MSM8974AA: // Qualcomm Snapdragon 800 (MSM8974AA)
+                case SOC_SNAP_801_MSM8974AB: // Qualcomm Snapdragon 801 (MSM8974AB)
+                case SOC_SNAP_801_MSM8974AC: // Qualcomm Snapdragon 801 (MSM8974AC)
                     return "Qualcomm Krait 400";
 
-                case 1029: // Qualcomm Snapdragon 808 (MSM8992)
+                case SOC_SNAP_808_MSM8992: // Qualcomm Snapdragon 808 (MSM8992)
                     return "4x ARM Cortex-A53 + 2x ARM Cortex-A57";
 
-                case 1030: // Qualcomm Snapdragon 810 (MSM8994)
+                case SOC_SNAP_810_MSM8994: // Qualcomm Snapdragon 810 (MSM8994)
                     return "4x ARM Cortex-A53 + 4x ARM Cortex-A57";
 
-                case 1031: // Qualcomm Snapdragon 820 (MSM8996)
+                case SOC_SNAP_820_MSM8996: // Qualcomm Snapdragon 820 (MSM8996)
                     return "2x Qualcomm Kryo + 2x Qualcomm Kryo";
 
-                case 2001: return "ARM Cortex-A9";
-                case 2002: return "ARM Cortex-A15";
+                case SOC_TEGRA_3_T30: return "ARM Cortex-A9";
+                case SOC_TEGRA_4_T114: return "ARM Cortex-A15";
 
                 default: return null;
             }
@@ -446,40 +446,40 @@ namespace AIDA64 {
         /// <returns>GPU String</returns>
         public static String mapSoCtoGPU(Int32 socMdl) {
             switch (socMdl) {
-                case 1001: return "Qualcomm Adreno 225"; // Qualcomm Snapdragon S4 Plus (APQ8060A)
-                case 1004: return "Qualcomm Adreno 225"; // Qualcomm Snapdragon S4 Plus (MSM8260A)
-                case 1005: return "Qualcomm Adreno 225"; // Qualcomm Snapdragon S4 Plus (MSM8260A/MSM8660A)
-                case 1006: return "Qualcomm Adreno 225"; // Qualcomm Snapdragon S4 Plus (MSM8260A/MSM8960)
-                case 1008: return "Qualcomm Adreno 225"; // Qualcomm Snapdragon S4 Plus (MSM8960)
-                case 1009: return "Qualcomm Adreno 225"; // Qualcomm Snapdragon S4 Plus (MSM8960A)
-                case 1011: return "Qualcomm Adreno 302"; // Qualcomm Snapdragon 200 (MSM8210)
-                case 1012: return "Qualcomm Adreno 302"; // Qualcomm Snapdragon 200 (MSM8212)
-                case 1013: return "Qualcomm Adreno 304"; // Qualcomm Snapdragon 210 (MSM8209)
-                case 1014: return "Qualcomm Adreno 304"; // Qualcomm Snapdragon 210 (MSM8909)
-                case 1015: return "Qualcomm Adreno 304"; // Qualcomm Snapdragon 212 (MSM8909v2)
+                case SOC_SNAP_S4_PLUS_APQ8060A: return "Qualcomm Adreno 225"; // Qualcomm Snapdragon S4 Plus (APQ8060A)
+                case SOC_SNAP_S4_PLUS_MSM8260A: return "Qualcomm Adreno 225"; // Qualcomm Snapdragon S4 Plus (MSM8260A)
+                case SOC_SNAP_S4_PLUS_MSM8260A_MSM8660A: return "Qualcomm Adreno 225"; // Qualcomm Snapdragon S4 Plus (MSM8260A/MSM8660A)
+                case SOC_SNAP_S4_PLUS_MSM8260A_MSM8960: return "Qualcomm Adreno 225"; // Qualcomm Snapdragon S4 Plus (MSM8260A/MSM8960)
+                case SOC_SNAP_S4_PLUS_MSM8960: return "Qualcomm Adreno 225"; // Qualcomm Snapdragon S4 Plus (MSM8960)
+                case SOC_SNAP_S4_PLUS_MSM8960A: return "Qualcomm Adreno 225"; // Qualcomm Snapdragon S4 Plus (MSM8960A)
+                case SOC_SNAP_200_MSM8210: return "Qualcomm Adreno 302"; // Qualcomm Snapdragon 200 (MSM8210)
+                case SOC_SNAP_200_MSM8212: return "Qualcomm Adreno 302"; // Qualcomm Snapdragon 200 (MSM8212)
+                case SOC_SNAP_210_MSM8209: return "Qualcomm Adreno 304"; // Qualcomm Snapdragon 210 (MSM8209)
+                case SOC_SNAP_210_MSM8909: return "Qualcomm Adreno 304"; // Qualcomm Snapdragon 210 (MSM8909)
+                case SOC_SNAP_212_MSM8909V2: return "Qualcomm Adreno 304"; // Qualcomm Snapdragon 212 (MSM8909v2)
 
-                case 1002: // Qualcomm Snapdragon S4 Plus (MSM8227)
-                case 1003: // Qualcomm Snapdragon S4 Plus (MSM8230)
-                case 1007: // Qualcomm Snapdragon S4 Plus (MSM8627)
-                case 1016: // Qualcomm Snapdragon 400 (MSM8226)
-                case 1017: // Qualcomm Snapdragon 400 (MSM8226/MSM8926)
-                case 1018: // Qualcomm Snapdragon 400 (MSM8230)
-                case 1019: // Qualcomm Snapdragon 400 (MSM8230AB)
-                case 1020: // Qualcomm Snapdragon 400 (MSM8926)
-                case 1021: // Qualcomm Snapdragon 400 (MSM8930)
-                case 1022: // Qualcomm Snapdragon 400 (MSM8930AA)
-                case 1023: // Qualcomm Snapdragon 400 (MSM8930AB)
+                case SOC_SNAP_S4_PLUS_MSM8227: // Qualcomm Snapdragon S4 Plus (MSM8227)
+                case SOC_SNAP_S4_PLUS_MSM8230: // Qualcomm Snapdragon S4 Plus (MSM8230)
+                case SOC_SNAP_S4_PLUS_MSM8627: // Qualcomm Snapdragon S4 Plus (MSM8627)
+                case SOC_SNAP_400_MSM8226: // Qualcomm Snapdragon 400 (MSM8226)
+                case SOC_SNAP_400_MSM8226_MSM8926: // Qualcomm Snapdragon 400 (MSM8226/MSM8926)
+                case SOC_SNAP_400_MSM8230: // Qualcomm Snapdragon 400 (MSM8230)
+                case SOC_SNAP_400_MSM8230AB: // Qualcomm Snapdragon 400 (MSM8230AB)
+                case SOC_SNAP_400_MSM8926: // Qualcomm Snapdragon 400 (MSM8926)
+                case SOC_SNAP_400_MSM8930: // Qualcomm Snapdragon 400 (MSM8930)
+                case SOC_SNAP_400_MSM8930AA: // Qualcomm Snapdragon 400 (MSM8930AA)
+                case SOC_SNAP_400_MSM8930AB: // Qualcomm Snapdragon 400 (MSM8930AB)
                     return "Qualcomm Adreno 305";
 
-                case 1024: return "Qualcomm Adreno 306"; // Qualcomm Snapdragon 410 (MSM8916)
-                case 1010: return "Qualcomm Adreno 320"; // Qualcomm Snapdragon S4 Pro (MSM8960T)
-                case 1025: return "Qualcomm Adreno 330"; // Qualcomm Snapdragon 800 (MSM8974)
-                case 1026: return "Qualcomm Adreno 330"; // Qualcomm Snapdragon 800 (MSM8974AA)
-                case 1027: return "Qualcomm Adreno 330"; // Qualcomm Snapdragon 801 (MSM8974AB)
-                case 1028: return "Qualcomm Adreno 330"; // Qualcomm Snapdragon 801 (MSM8974AC)
-                case 1029: return "Qualcomm Adreno 418"; // Qualcomm Snapdragon 808 (MSM8992)
-                case 1030: return "Qualcomm Adreno 430"; // Qualcomm Snapdragon 810 (MSM8994)
-                case 1031: return "Qualcomm Adreno 530"; // Qualcomm Snapdragon 820 (MSM8996)
+                case SOC_SNAP_410_MSM8916: return "Qualcomm Adreno 306"; // Qualcomm Snapdragon 410 (MSM8916)
+                case SOC_SNAP_S4_PRO_MSM8960T: return "Qualcomm Adreno 320"; // Qualcomm Snapdragon S4 Pro (MSM8960T)
+                case SOC_SNAP_800_MSM8974: return "Qualcomm Adreno 330"; // Qualcomm Snapdragon 800 (MSM8974)
+                case SOC_SNAP_800_MSM8974AA: return "Qualcomm Adreno 330"; // Qualcomm Snapdragon 800 (MSM8974AA)
+                case SOC_SNAP_801_MSM8974AB: return "Qualcomm Adreno 330"; // Qualcomm Snapdragon 801 (MSM8974AB)
+                case SOC_SNAP_801_MSM8974AC: return "Qualcomm Adreno 330"; // Qualcomm Snapdragon 801 (MSM8974AC)
+                case SOC_SNAP_808_MSM8992: return "Qualcomm Adreno 418"; // Qualcomm Snapdragon 808 (MSM8992)
+                case SOC_SNAP_810_MSM8994: return "Qualcomm Adreno 430"; // Qualcomm Snapdragon 810 (MSM8994)
+                case SOC_SNAP_820_MSM8996: return "Qualcomm Adreno 530"; // Qualcomm Snapdragon 820 (MSM8996)
                 default: return null;
             }
         }
