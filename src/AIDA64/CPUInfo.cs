@@ -58,7 +58,7 @@ namespace AIDA64
         public Int32 CPUClk2;
         public String CPUCodeName;        
 
-        // name: registry CPU name; proc: ARM clock (MHz); rev: x86 manufacturer (bits 31..28) and CPUID (bits 27..0); armPart: ARM part number
+        // name: registry CPU name; proc: CPU clock (MHz); rev: x86 manufacturer (bits 31..28) and CPUID (bits 27..0); armPart: ARM part number
         public CPUInfo(String name, Int32 proc, Int32 rev, Int32 armPart)
         {
             SYSTEM_INFO sysInfo = new SYSTEM_INFO();
@@ -103,8 +103,8 @@ namespace AIDA64
             else
             {
                 if (CoreArch == null) CoreArch = SysInfo.decodeARMPart(armPart);
-                if (CPUClk == 0) CPUClk = proc;
             }
+            if (CPUClk == 0) CPUClk = proc;
         }
     }
 

@@ -47,6 +47,7 @@ namespace AIDA64
                 deviceType = null;
                 string camPosName;
                 Panel camPos;
+                MediaCapture videoRecorder = null;
 
                 // Walk through all cameras on every system
                 try
@@ -67,7 +68,7 @@ namespace AIDA64
                     if (camera != null)
                     {
                         // Initialize the camera
-                        MediaCapture videoRecorder = new MediaCapture();
+                        videoRecorder = new MediaCapture();
 
                         if (videoRecorder != null)
                         {
@@ -400,7 +401,10 @@ namespace AIDA64
                     // Cleanup
                     camPosName = null;
                 }
-                catch { }
+                catch
+                {
+                    if (videoRecorder != null) videoRecorder.Dispose();
+                }
             }
 
             // List all storage devices

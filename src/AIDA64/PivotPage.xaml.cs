@@ -270,6 +270,8 @@ namespace AIDA64
         protected override void OnNavigatedFrom(NavigationEventArgs args)
         {
             this.navigationHelper.OnNavigatedFrom(args);
+
+            Window.Current.VisibilityChanged -= VisibilityChanged;
         }
 
         public void NetworkStatusChanged(object sender)

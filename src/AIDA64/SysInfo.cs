@@ -380,6 +380,7 @@ namespace AIDA64 {
         /// <returns>CPU core architecture</returns>
         internal static String getSoCCoreArch(Int32 socMdl) {
             switch (socMdl) {
+                case 1: // Intel Atom x5-Z8300
                 case 2: // Intel Atom x7-Z8700
                     return "Intel Airmont";
 

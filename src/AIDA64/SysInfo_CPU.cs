@@ -670,7 +670,7 @@ namespace AIDA64
                             try
                             {
                                 int Mhz = (int)obj;
-                                proc = (Mhz + 499) / 1000;
+                                proc = Mhz;
                             }
                             catch
                             {
@@ -712,11 +712,6 @@ namespace AIDA64
                                     {
                                         manufID = MANUFACTURER_VIA;
                                     }
-                                }
-
-                                if (proc == 0)
-                                {
-                                    proc = getx86CPUProcess(manufID, cpuidRev);
                                 }
 
                                 if (manufID != -1)
@@ -788,7 +783,7 @@ namespace AIDA64
             string codename = null;
             string coreArch = null;
 
-            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"System\CentralProcessor\0"))
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"Hardware\Description\System\CentralProcessor\0"))
             {
                 if (key != null)
                 {
@@ -809,7 +804,7 @@ namespace AIDA64
                         try
                         {
                             int Mhz = (int)obj;
-                            proc = (Mhz + 499) / 1000;
+                            proc = Mhz;
                         }
                         catch
                         {

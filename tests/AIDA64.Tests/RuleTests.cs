@@ -112,8 +112,10 @@ namespace AIDA64.Tests
             Assert.Null(info.SoCModel);
             if (SysInfo.isX86CPU())
             {
-                Assert.Equal(new object[] { "AMD A10-8700P", 1, "660F01h", "Carrizo", "AMD Excavator", 28, 0 },
+                Assert.Equal(new object[] { "AMD A10-8700P", 1, "660F01h", "Carrizo", "AMD Excavator", 28, 1800 },
                     new object[] { info.CPUModel, info.CPUManufID, info.CPURev, info.CPUCodeName, info.CoreArch, info.ManufProcess, info.CPUClk });
+                cpu.SetValue("~MHz", null);   // no clock in the registry
+                Assert.Equal(0, (await SysInfo.getCPUInfo()).CPUClk);
             }
             else
             {
@@ -127,6 +129,13 @@ namespace AIDA64.Tests
 
             Assert.Equal(new object[] { "Qualcomm Snapdragon 808 (MSM8992)", "4x ARM Cortex-A53 + 2x ARM Cortex-A57", 20, 1800, 1440 },
                 new object[] { info.SoCModel, info.CoreArch, info.ManufProcess, info.CPUClk, info.CPUClk2 });
+
+            EasClientDeviceInformation.Default.SystemManufacturer = "Hewlett-Packard";
+            EasClientDeviceInformation.Default.SystemProductName = "ENVY 8 NOTE";
+            info = await SysInfo.getCPUInfo();
+
+            Assert.Equal(new object[] { "Intel Atom x5-Z8300", "Intel Airmont", 14, 1440 },
+                new object[] { info.SoCModel, info.CoreArch, info.ManufProcess, info.CPUClk });
         }
 
         [Fact]
